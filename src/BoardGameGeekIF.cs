@@ -284,6 +284,7 @@ namespace MediaDB
                     // Perfect matches go in last so they end up at the front of ourFoundGames,
                     // ahead of every imperfect match.
                     ourFoundGames.InsertRange(0, perfectMatches);
+                    ourNumPages = (ourFoundGames.Count + 9) / 10;
                 }
                 // Each page covers ten ids: pageNum 1 reads indexes 0 to 9, pageNum 3 reads 20 to
                 // 29. The loop also stops at the end of the list, so a short last page simply
@@ -302,8 +303,7 @@ namespace MediaDB
                 MessageBox.Show(e.Message, "Failed to extract game from BoardGameGeek.", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return 0;
             }
-            // ourNumPages is never assigned in this class, so this returns its initial 0
-            // regardless of how many games were added to results.
+            // The page count, 10 ids a page, comes from the last page-1 search.
             return ourNumPages;
         }
 

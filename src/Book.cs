@@ -384,6 +384,7 @@ namespace MediaDB
         {
             myAuthors.AddRange(other.myAuthors);
             myNumPages = other.myNumPages;
+            myEAN = other.myEAN;
             myType = other.myType;
             Category = (string)other.myCategory.Clone();
         }
@@ -573,6 +574,7 @@ namespace MediaDB
                         break;
                     case "H":
                     case "HardBack":
+                    case "Hardcover":
                         myType = BookType.Hardcover;
                         break;
                     case "A":

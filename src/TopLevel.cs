@@ -391,7 +391,7 @@ namespace MediaDB
 						DVDDialog dvdDlg = new DVDDialog(dvd);
 						if (dvdDlg.ShowDialog() == DialogResult.OK)
 							{
-							DVDData.Add(dvd);
+							DVD.ourDVDs.Add(dvd);
 							Media.addedMedia(dvd);
 							Changed = true;
 							}
@@ -403,7 +403,7 @@ namespace MediaDB
 
 						if (gameDlg.ShowDialog() == DialogResult.OK)
 							{
-							GameData.Add(newGame);
+							Game.ourGames.Add(newGame);
 							Media.addedMedia(newGame);
 							Changed = true;
 							}
@@ -902,12 +902,12 @@ namespace MediaDB
 						foreach (Book book in dlg.getSelection())
 							{
 							// An item already in the collection under the same isbnNum is taken
-							// out of the bound view, and the chosen object is recorded as its
+							// out of the collection, and the chosen object is recorded as its
 							// change.
 							Book testBook = (Book)Media.getMediaByISBN(book.isbnNum);
 							if (testBook != null)
 								{
-								BookData.Remove(testBook);
+								Book.ourBooks.Remove(testBook);
 								Media.changedMedia(book);
 								}
 							else
@@ -949,7 +949,7 @@ namespace MediaDB
 							DVD testDVD = (DVD)Media.getMediaByISBN(dvd.isbnNum);
 							if (testDVD != null)
 								{
-								DVDData.Remove(testDVD);
+								DVD.ourDVDs.Remove(testDVD);
 								Media.changedMedia(dvd);
 								}
 							else
@@ -988,7 +988,7 @@ namespace MediaDB
 							Game testGame = (Game)Media.getMediaByISBN(game.isbnNum);
 							if (testGame != null)
 								{
-								GameData.Remove(testGame);
+								Game.ourGames.Remove(testGame);
 								Media.changedMedia(game);
 								}
 							else
@@ -1387,6 +1387,7 @@ namespace MediaDB
 								Media.addedMedia(newBook);
 								Media.deletedMedia(book);
 								}
+							Book.ourBooks[Book.ourBooks.IndexOf(book)] = newBook;
 							BookData.RemoveAt(data);
 							BookData.Insert(data, newBook);
 							Changed = true;
@@ -1407,6 +1408,7 @@ namespace MediaDB
 						int data = mDVDGrid.grid.Rows.IndexOf(row);
 
 						Media.changedMedia(newDVD);
+						DVD.ourDVDs[DVD.ourDVDs.IndexOf(dvd)] = newDVD;
 						DVDData.RemoveAt(data);
 						DVDData.Insert(data, newDVD);
 						Changed = true;
@@ -1426,6 +1428,7 @@ namespace MediaDB
 						int data = mGameGrid.grid.Rows.IndexOf(row);
 
 						Media.changedMedia(newGame);
+						Game.ourGames[Game.ourGames.IndexOf(game)] = newGame;
 						GameData.RemoveAt(data);
                         GameData.Insert(data, newGame);
 						Changed = true;
@@ -1474,7 +1477,7 @@ namespace MediaDB
                 {
                 mAdvSearchBtn.Enabled = false;
                 syncToolStripMenuItem.Enabled = false;
-                mInternetSearchBtn.Text = "Search Amazon.com";
+                mInternetSearchBtn.Text = "Search Amazon." + MediaDB.Properties.Settings.Default.AmazonSite;
                 mInetLinkLabel.Text = "Visit Amazon.com";
                 }
 

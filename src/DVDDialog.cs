@@ -1,0 +1,104 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace MediaDB {
+	/// <summary>
+	/// Edits a DVD. The fields hold copies until OK, which writes them all into the DVD passed in;
+	/// Cancel leaves the DVD unchanged.
+	/// </summary>
+	public partial class DVDDialog : Form {
+		private DVD myDVD;
+		/// <summary>
+		/// Holds a newly chosen picture until OK, and tries the ISBN before the DVD gets it.
+		/// </summary>
+		private Media myScratch = new Media("");
+
+		public DVDDialog(DVD dvd) {
+			InitializeComponent();
+			myDVD = dvd;
+			myScratch.Image = dvd.Image;
+			mPicture.Image = dvd.DisplayImage;
+			mIsbnBox.Text = dvd.isbnNum;
+			// DVD.Title shows "The Matrix" as "Matrix, The"; the stored title is edited instead.
+			mTitleBox.Text = ((Media)dvd).Title;
+			mPublisherBox.Text = dvd.Publisher;
+			// The picker cannot show dates before its MinDate, such as DateTime.MinValue.
+			if (dvd.PubDate > mDatePicker.MinDate)
+				mDatePicker.Value = dvd.PubDate;
+			mCommentBox.Text = dvd.Comment;
+			mRatingBox.Text = dvd.Rating;
+			mRuntimeBox.Text = dvd.Runtime;
+			foreach (string category in DVD.ourCategories)
+				if (category != null)
+					mCategoryCombo.Items.Add(category);
+			mCategoryCombo.Text = dvd.Category;
+			mDirectorGrid.DataSource = copyOf(dvd.DirectorList);
+			mActorGrid.DataSource = copyOf(dvd.ActorList);
+			mFeatureGrid.DataSource = copyOf(dvd.FeatureList);
+			mDirectorGrid.Grid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
+			mActorGrid.Grid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
+			mFeatureGrid.Grid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
+		}
+
+		/// <summary>
+		/// The grids edit copies of the names, so Cancel leaves the DVD's lists untouched.
+		/// StringWrapper has no empty constructor, so new rows are made here.
+		/// </summary>
+		private static BindingSource copyOf(List<StringWrapper> list) {
+			List<StringWrapper> copy = new List<StringWrapper>();
+			foreach (StringWrapper wrapper in list)
+				copy.Add(new StringWrapper(wrapper.Name));
+			BindingSource source = new BindingSource(copy, null);
+			source.AllowNew = true;
+			source.AddingNew += delegate(object sender, AddingNewEventArgs e) { e.NewObject = new StringWrapper(""); };
+			return source;
+		}
+
+		/// <summary>
+		/// Rows left blank are dropped.
+		/// </summary>
+		private static List<StringWrapper> namesIn(BindingSource source) {
+			source.EndEdit();
+			List<StringWrapper> list = new List<StringWrapper>();
+			foreach (StringWrapper wrapper in source)
+				if (wrapper.Name != null && wrapper.Name.Trim().Length > 0)
+					list.Add(wrapper);
+			return list;
+		}
+
+		private void onImage(object sender, EventArgs e) {
+			OpenFileDialog dlg = new OpenFileDialog();
+			dlg.Filter = "Images|*.jpg;*.jpeg;*.png;*.gif;*.bmp|All Files (*.*)|*.*";
+			if (dlg.ShowDialog() == DialogResult.OK) {
+				myScratch.addImageFromFile(dlg.FileName);
+				mPicture.Image = myScratch.DisplayImage;
+			}
+		}
+
+		private void onOk(object sender, EventArgs e) {
+			// The isbnNum setter throws on "LOCAL" with no number after it, after storing it.
+			try {
+				myScratch.isbnNum = mIsbnBox.Text;
+			}
+			catch (Exception) {
+				MessageBox.Show("An ISBN starting with LOCAL must end in a number.", "DVD", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return;
+			}
+			myDVD.isbnNum = mIsbnBox.Text;
+			((Media)myDVD).Title = mTitleBox.Text;
+			myDVD.Publisher = mPublisherBox.Text;
+			myDVD.PubDate = mDatePicker.Value;
+			myDVD.Comment = mCommentBox.Text;
+			myDVD.Rating = mRatingBox.Text;
+			myDVD.Runtime = mRuntimeBox.Text;
+			myDVD.Category = mCategoryCombo.Text;
+			myDVD.DirectorList = namesIn(mDirectorGrid.DataSource);
+			myDVD.ActorList = namesIn(mActorGrid.DataSource);
+			myDVD.FeatureList = namesIn(mFeatureGrid.DataSource);
+			myDVD.Image = myScratch.Image;
+			this.DialogResult = DialogResult.OK;
+		}
+	}
+}

@@ -1,0 +1,161 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace MediaDB {
+	/// <summary>
+	/// Edits a game. The fields hold copies until OK, which writes them all into the game passed
+	/// in; Cancel leaves the game unchanged. The year published is the year of the date.
+	/// </summary>
+	public partial class GameDialog : Form {
+		private Game myGame;
+		/// <summary>
+		/// Holds a newly chosen picture until OK, and tries the ID before the game gets it.
+		/// </summary>
+		private Media myScratch = new Media("");
+
+		public GameDialog(Game game) {
+			InitializeComponent();
+			myGame = game;
+			myScratch.Image = game.Image;
+			mPicture.Image = game.DisplayImage;
+			mIdBox.Text = game.isbnNum;
+			mTitleBox.Text = game.Title;
+			mPublisherBox.Text = game.Publisher;
+			// The picker cannot show dates before its MinDate, such as DateTime.MinValue.
+			if (game.PubDate > mDatePicker.MinDate)
+				mDatePicker.Value = game.PubDate;
+			mCommentBox.Text = game.Comment;
+			mDesignerBox.Text = game.Designer;
+			mThemeBox.Text = game.Theme;
+			mTypeBox.Text = game.Type;
+			mBaseGameCombo.Items.AddRange(game.GameNames.ToArray());
+			mBaseGameCombo.Text = game.BaseGame;
+			mDescriptionBox.Text = game.Description;
+			mMinAllowedNum.Value = fit(mMinAllowedNum, game.MinAllowedPlayers);
+			mMaxAllowedNum.Value = fit(mMaxAllowedNum, game.MaxAllowedPlayers);
+			mMinIdealNum.Value = fit(mMinIdealNum, game.MinIdealPlayers);
+			mMaxIdealNum.Value = fit(mMaxIdealNum, game.MaxIdealPlayers);
+			mPlayTimeNum.Value = fit(mPlayTimeNum, game.PlayTime);
+			mValueNum.Value = fit(mValueNum, game.Value);
+			mRatingNum.Value = fit(mRatingNum, game.Rating);
+			mRankBox.Text = game.RankString;
+			mCategoryGrid.DataSource = copyOf(game.CategoryList);
+			mMechanicGrid.DataSource = copyOf(game.MechanicList);
+			mCategoryGrid.Grid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
+			mMechanicGrid.Grid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
+		}
+
+		private static decimal fit(NumericUpDown box, double value) {
+			return Math.Min(box.Maximum, Math.Max(box.Minimum, (decimal)value));
+		}
+
+		/// <summary>
+		/// The grids edit copies of the names, so Cancel leaves the game's lists untouched.
+		/// StringWrapper has no empty constructor, so new rows are made here.
+		/// </summary>
+		private static BindingSource copyOf(List<StringWrapper> list) {
+			List<StringWrapper> copy = new List<StringWrapper>();
+			foreach (StringWrapper wrapper in list)
+				copy.Add(new StringWrapper(wrapper.Name));
+			BindingSource source = new BindingSource(copy, null);
+			source.AllowNew = true;
+			source.AddingNew += delegate(object sender, AddingNewEventArgs e) { e.NewObject = new StringWrapper(""); };
+			return source;
+		}
+
+		/// <summary>
+		/// Rows left blank are dropped.
+		/// </summary>
+		private static List<StringWrapper> namesIn(BindingSource source) {
+			source.EndEdit();
+			List<StringWrapper> list = new List<StringWrapper>();
+			foreach (StringWrapper wrapper in source)
+				if (wrapper.Name != null && wrapper.Name.Trim().Length > 0)
+					list.Add(wrapper);
+			return list;
+		}
+
+		/// <summary>
+		/// Appends the name the user picks from all, unless the list has it already.
+		/// </summary>
+		private void addFrom(BindingSource list, string[] all, string prompt) {
+			UserSelectionDialog dlg = new UserSelectionDialog();
+			dlg.Prompt = prompt;
+			dlg.Data = new BindingSource(all, null);
+			dlg.StartPosition = FormStartPosition.CenterParent;
+			if (dlg.ShowDialog(this) != DialogResult.OK)
+				return;
+			string name = (string)dlg.Selection;
+			foreach (StringWrapper wrapper in list)
+				if (wrapper.Name == name)
+					return;
+			list.Add(new StringWrapper(name));
+		}
+
+		private static void removeFrom(UpDownGrid grid) {
+			DataGridViewSelectedRowCollection rows = grid.Grid.SelectedRows;
+			if (rows.Count > 0 && !rows[0].IsNewRow)
+				grid.DataSource.RemoveAt(rows[0].Index);
+		}
+
+		private void onAddCategory(object sender, EventArgs e) {
+			addFrom(mCategoryGrid.DataSource, Game.allCategories, "Select a category");
+		}
+
+		private void onAddMechanic(object sender, EventArgs e) {
+			addFrom(mMechanicGrid.DataSource, Game.allMechanics, "Select a mechanic");
+		}
+
+		private void onRemoveCategory(object sender, EventArgs e) {
+			removeFrom(mCategoryGrid);
+		}
+
+		private void onRemoveMechanic(object sender, EventArgs e) {
+			removeFrom(mMechanicGrid);
+		}
+
+		private void onImage(object sender, EventArgs e) {
+			OpenFileDialog dlg = new OpenFileDialog();
+			dlg.Filter = "Images|*.jpg;*.jpeg;*.png;*.gif;*.bmp|All Files (*.*)|*.*";
+			if (dlg.ShowDialog() == DialogResult.OK) {
+				myScratch.addImageFromFile(dlg.FileName);
+				mPicture.Image = myScratch.DisplayImage;
+			}
+		}
+
+		private void onOk(object sender, EventArgs e) {
+			// The isbnNum setter throws on "LOCAL" with no number after it, after storing it.
+			try {
+				myScratch.isbnNum = mIdBox.Text;
+			}
+			catch (Exception) {
+				MessageBox.Show("An ID starting with LOCAL must end in a number.", "Game", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return;
+			}
+			myGame.isbnNum = mIdBox.Text;
+			myGame.Title = mTitleBox.Text;
+			myGame.Publisher = mPublisherBox.Text;
+			myGame.PubDate = mDatePicker.Value;
+			myGame.Comment = mCommentBox.Text;
+			myGame.Designer = mDesignerBox.Text;
+			myGame.Theme = mThemeBox.Text;
+			myGame.Type = mTypeBox.Text;
+			myGame.BaseGame = mBaseGameCombo.Text;
+			myGame.Description = mDescriptionBox.Text;
+			myGame.MinAllowedPlayers = (uint)mMinAllowedNum.Value;
+			myGame.MaxAllowedPlayers = (uint)mMaxAllowedNum.Value;
+			myGame.MinIdealPlayers = (uint)mMinIdealNum.Value;
+			myGame.MaxIdealPlayers = (uint)mMaxIdealNum.Value;
+			myGame.PlayTime = (uint)mPlayTimeNum.Value;
+			myGame.Value = (double)mValueNum.Value;
+			myGame.Rating = (double)mRatingNum.Value;
+			myGame.RankString = mRankBox.Text;
+			myGame.CategoryList = namesIn(mCategoryGrid.DataSource);
+			myGame.MechanicList = namesIn(mMechanicGrid.DataSource);
+			myGame.Image = myScratch.Image;
+			this.DialogResult = DialogResult.OK;
+		}
+	}
+}

@@ -1,0 +1,103 @@
+using System;
+using System.Collections.Specialized;
+using System.Windows.Forms;
+
+namespace MediaDB
+{
+    /// <summary>
+    /// The grid shared by the book, DVD and game tabs and the choosers. Subclasses add their
+    /// columns to myGrid; the grid shows whatever list bindingSource holds.
+    /// </summary>
+    public class MediaGrid : UserControl
+    {
+        protected DataGridView myGrid;
+        public BindingSource bindingSource;
+        /// <summary>
+        /// Set on the main window's grids, whose edits and deletes are recorded for the next save.
+        /// </summary>
+        public bool localEdit;
+
+        public MediaGrid()
+        {
+            bindingSource = new BindingSource();
+            myGrid = new DataGridView();
+            myGrid.AutoGenerateColumns = false;
+            myGrid.DataSource = bindingSource;
+            myGrid.Dock = DockStyle.Fill;
+            myGrid.AllowUserToAddRows = false;
+            myGrid.AllowUserToOrderColumns = true;
+            myGrid.AutoSizeRowsMode = DataGridViewAutoSizeRowsMode.AllCells;
+            myGrid.DefaultCellStyle.WrapMode = DataGridViewTriState.True;
+            myGrid.DoubleClick += new EventHandler(onGridDoubleClick);
+            myGrid.CellValueChanged += new DataGridViewCellEventHandler(onCellValueChanged);
+            myGrid.UserDeletingRow += new DataGridViewRowCancelEventHandler(onUserDeletingRow);
+            myGrid.UserDeletedRow += new DataGridViewRowEventHandler(onUserDeletedRow);
+            Controls.Add(myGrid);
+        }
+
+        public DataGridView grid
+        {
+            get { return myGrid; }
+        }
+
+        /// <summary>
+        /// Opens the current item's dialog; each grid knows its own.
+        /// </summary>
+        public virtual void onEdit()
+        {
+        }
+
+        /// <summary>
+        /// Applies a saved layout of "displayIndex,width" entries, one a column, when it has one
+        /// entry for each column.
+        /// </summary>
+        protected void restoreColumns(StringCollection settings)
+        {
+            if (settings == null || settings.Count != myGrid.Columns.Count)
+                return;
+            for (int col = 0; col < myGrid.Columns.Count; col++)
+            {
+                string[] values = settings[col].Split(',');
+                myGrid.Columns[col].DisplayIndex = Int32.Parse(values[0]);
+                myGrid.Columns[col].Width = Int32.Parse(values[1]);
+            }
+        }
+
+        protected StringCollection columnSettings()
+        {
+            StringCollection settings = new StringCollection();
+            foreach (DataGridViewColumn col in myGrid.Columns)
+                settings.Add(String.Format("{0},{1}", col.DisplayIndex, col.Width));
+            return settings;
+        }
+
+        private void onGridDoubleClick(object sender, EventArgs e)
+        {
+            OnDoubleClick(e);
+        }
+
+        private void onCellValueChanged(object sender, DataGridViewCellEventArgs e)
+        {
+            if (localEdit)
+            {
+                Media.changedMedia(bindingSource[e.RowIndex]);
+                TopLevel.ourTopLevel.Changed = true;
+            }
+        }
+
+        private void onUserDeletingRow(object sender, DataGridViewRowCancelEventArgs e)
+        {
+            if (localEdit)
+                Media.deletedMedia(bindingSource[e.Row.Index]);
+        }
+
+        /// <summary>
+        /// Set once the row is gone, so the status line counts without it.
+        /// </summary>
+        private void onUserDeletedRow(object sender, DataGridViewRowEventArgs e)
+        {
+            if (localEdit)
+                TopLevel.ourTopLevel.Changed = true;
+        }
+    }
+}

@@ -1,0 +1,136 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Timer = System.Windows.Forms.Timer;
+using MediaDB;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace MediaDB.Tests
+{
+    /// <summary>
+    /// Drives the program's own forms: private handlers are called by name, and dialogs that a
+    /// handler opens modally are answered from a timer that ticks inside their modal loop.
+    /// </summary>
+    public static class Ui
+    {
+        private static readonly Queue<KeyValuePair<Type, Action<Form>>> ourAnswers = new Queue<KeyValuePair<Type, Action<Form>>>();
+        private static Timer ourTimer;
+        private static Thread ourTimerThread;
+        /// <summary>The texts of the message boxes closed by the timer, in order.</summary>
+        public static readonly List<string> Messages = new List<string>();
+
+        /// <summary>Queues an answer for the next open form of type T.</summary>
+        public static void Answer<T>(Action<T> act) where T : Form
+        {
+            enqueue(typeof(T), f => act((T)f));
+        }
+
+        /// <summary>Queues the answer to the next message box; unasked ones are just closed.</summary>
+        public static void AnswerMessage(DialogResult result)
+        {
+            enqueue(null, f => f.DialogResult = result);
+        }
+
+        private static void enqueue(Type type, Action<Form> act)
+        {
+            ourAnswers.Enqueue(new KeyValuePair<Type, Action<Form>>(type, act));
+            watch();
+        }
+
+        /// <summary>
+        /// Runs the timer on this thread, whose message loop the modal dialogs of the test pump.
+        /// </summary>
+        public static void watch()
+        {
+            if (ourTimerThread == Thread.CurrentThread)
+                return;
+            if (ourTimer != null)
+                ourTimer.Dispose();
+            ourTimerThread = Thread.CurrentThread;
+            ourTimer = new Timer();
+            ourTimer.Interval = 100;
+            ourTimer.Tick += onTick;
+            ourTimer.Start();
+        }
+
+        private static void onTick(object sender, EventArgs e)
+        {
+            foreach (Form form in new List<Form>(GetOpenForms()))
+            {
+                if (!form.Visible)
+                    continue;
+                if (form.GetType().Name == "MessageBoxForm")
+                {
+                    Messages.Add(form.Text + ": " + Field(form, "msgbox_text"));
+                    if (ourAnswers.Count > 0 && ourAnswers.Peek().Key == null)
+                        ourAnswers.Dequeue().Value(form);
+                    else
+                        form.Close();
+                    return;
+                }
+                if (ourAnswers.Count > 0 && ourAnswers.Peek().Key != null && ourAnswers.Peek().Key.IsInstanceOfType(form))
+                {
+                    ourAnswers.Dequeue().Value(form);
+                    return;
+                }
+            }
+        }
+
+        private static IEnumerable<Form> GetOpenForms()
+        {
+            foreach (Form form in Application.OpenForms)
+                yield return form;
+        }
+
+        /// <summary>Closes a dialog with the given result, as its OK or Cancel button does.</summary>
+        public static void Close(Form form, DialogResult result)
+        {
+            form.DialogResult = result;
+        }
+
+        public static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true)[0];
+        }
+
+        public static object Field(object o, string name)
+        {
+            return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+        }
+
+        /// <summary>Calls a handler of the form by name with (sender, EventArgs.Empty).</summary>
+        public static void Call(object o, string name)
+        {
+            o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public,
+                null, new Type[] { typeof(object), typeof(EventArgs) }, null).Invoke(o, new object[] { o, EventArgs.Empty });
+        }
+
+        /// <summary>A new empty collection and a main window over it, as the program starts.</summary>
+        public static TopLevel Start(string file)
+        {
+            Program.LibraryFileName = file;
+            Book.ourBooks.Clear();
+            DVD.ourDVDs.Clear();
+            Game.ourGames.Clear();
+            Media.clearChanges();
+            Messages.Clear();
+            ourAnswers.Clear();
+            watch();
+            TopLevel top = new TopLevel();
+            top.Show();
+            return top;
+        }
+
+        public static string TempFile(string name)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "mediadb-tests-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return Path.Combine(dir, name);
+        }
+    }
+}
