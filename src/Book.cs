@@ -75,7 +75,7 @@ namespace MediaDB
                         while (reader.Read())
                         {
                             Book newbook = new Book(reader.GetString(0));
-                            newbook.EAN = reader.GetString(1);
+                            newbook.EAN = reader.IsDBNull(1) ? "" : reader.GetString(1);
                             newbook.Title = reader.GetString(2);
                             newbook.Publisher = reader.GetString(3);
                             // An unreadable date is reported and replaced with the default

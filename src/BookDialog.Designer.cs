@@ -40,6 +40,8 @@ namespace MediaDB {
 			this.mPicture = new PictureBox();
 			this.mImageBtn = new Button();
 			this.mAuthorGrid = new UpDownGrid();
+			this.mAddAuthorBtn = new Button();
+			this.mRemoveAuthorBtn = new Button();
 			this.mOkBtn = new Button();
 			this.mCancelBtn = new Button();
 			((System.ComponentModel.ISupportInitialize)(this.mPagesNum)).BeginInit();
@@ -106,7 +108,7 @@ namespace MediaDB {
 			this.mCommentBox.Location = new Point(90, 222);
 			this.mCommentBox.Multiline = true;
 			this.mCommentBox.ScrollBars = ScrollBars.Vertical;
-			this.mCommentBox.Size = new Size(240, 160);
+			this.mCommentBox.Size = new Size(240, 186);
 			// 
 			// mPicture
 			// 
@@ -126,9 +128,23 @@ namespace MediaDB {
 			// 
 			this.mAuthorGrid.Location = new Point(350, 196);
 			// 
+			// mAddAuthorBtn
+			// 
+			this.mAddAuthorBtn.Location = new Point(353, 385);
+			this.mAddAuthorBtn.Size = new Size(75, 23);
+			this.mAddAuthorBtn.Text = "Add";
+			this.mAddAuthorBtn.Click += new System.EventHandler(this.onAddAuthor);
+			// 
+			// mRemoveAuthorBtn
+			// 
+			this.mRemoveAuthorBtn.Location = new Point(495, 385);
+			this.mRemoveAuthorBtn.Size = new Size(75, 23);
+			this.mRemoveAuthorBtn.Text = "Remove";
+			this.mRemoveAuthorBtn.Click += new System.EventHandler(this.onRemoveAuthor);
+			// 
 			// mOkBtn
 			// 
-			this.mOkBtn.Location = new Point(417, 395);
+			this.mOkBtn.Location = new Point(417, 425);
 			this.mOkBtn.Size = new Size(75, 23);
 			this.mOkBtn.Text = "OK";
 			this.mOkBtn.Click += new System.EventHandler(this.onOk);
@@ -136,7 +152,7 @@ namespace MediaDB {
 			// mCancelBtn
 			// 
 			this.mCancelBtn.DialogResult = DialogResult.Cancel;
-			this.mCancelBtn.Location = new Point(498, 395);
+			this.mCancelBtn.Location = new Point(498, 425);
 			this.mCancelBtn.Size = new Size(75, 23);
 			this.mCancelBtn.Text = "Cancel";
 			// 
@@ -146,11 +162,12 @@ namespace MediaDB {
 			this.AutoScaleDimensions = new SizeF(6F, 13F);
 			this.AutoScaleMode = AutoScaleMode.Font;
 			this.CancelButton = this.mCancelBtn;
-			this.ClientSize = new Size(585, 430);
+			this.ClientSize = new Size(585, 460);
 			this.Controls.AddRange(new Control[] {
 				this.mIsbnBox, this.mEanBox, this.mTitleBox, this.mPublisherBox, this.mDatePicker,
 				this.mTypeCombo, this.mPagesNum, this.mCategoryCombo, this.mCommentBox, this.mPicture,
-				this.mImageBtn, this.mAuthorGrid, this.mOkBtn, this.mCancelBtn});
+				this.mImageBtn, this.mAuthorGrid, this.mAddAuthorBtn,
+				this.mRemoveAuthorBtn, this.mOkBtn, this.mCancelBtn});
 			this.FormBorderStyle = FormBorderStyle.FixedDialog;
 			this.MaximizeBox = false;
 			this.MinimizeBox = false;
@@ -190,6 +207,8 @@ namespace MediaDB {
 		private PictureBox mPicture;
 		private Button mImageBtn;
 		private UpDownGrid mAuthorGrid;
+		private Button mAddAuthorBtn;
+		private Button mRemoveAuthorBtn;
 		private Button mOkBtn;
 		private Button mCancelBtn;
 	}

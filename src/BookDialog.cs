@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Windows.Forms;
 
 namespace MediaDB {
@@ -35,34 +34,52 @@ namespace MediaDB {
 				if (category != null)
 					mCategoryCombo.Items.Add(category);
 			mCategoryCombo.Text = book.Category;
-			mAuthorGrid.DataSource = copyOf(book.AuthorList);
-			mAuthorGrid.Grid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
+			show(mAuthorGrid, book.AuthorList);
 		}
 
 		/// <summary>
-		/// The grid edits copies of the names, so Cancel leaves the book's list untouched.
-		/// StringWrapper has no empty constructor, so new rows are made here.
+		/// The grid edits copies of the names, so Cancel leaves the book's list untouched. Mono's
+		/// grid fails on its own new-row line, so rows are added by button instead.
 		/// </summary>
-		private static BindingSource copyOf(List<StringWrapper> list) {
+		private static void show(UpDownGrid grid, List<StringWrapper> list) {
 			List<StringWrapper> copy = new List<StringWrapper>();
 			foreach (StringWrapper wrapper in list)
 				copy.Add(new StringWrapper(wrapper.Name));
-			BindingSource source = new BindingSource(copy, null);
-			source.AllowNew = true;
-			source.AddingNew += delegate(object sender, AddingNewEventArgs e) { e.NewObject = new StringWrapper(""); };
-			return source;
+			grid.DataSource = new BindingSource(copy, null);
+			grid.Grid.AllowUserToAddRows = false;
+			grid.Grid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
 		}
 
 		/// <summary>
 		/// Rows left blank are dropped.
 		/// </summary>
-		private static List<StringWrapper> namesIn(BindingSource source) {
-			source.EndEdit();
+		private static List<StringWrapper> namesIn(UpDownGrid grid) {
+			grid.Grid.EndEdit();
 			List<StringWrapper> list = new List<StringWrapper>();
-			foreach (StringWrapper wrapper in source)
+			foreach (StringWrapper wrapper in grid.DataSource)
 				if (wrapper.Name != null && wrapper.Name.Trim().Length > 0)
 					list.Add(wrapper);
 			return list;
+		}
+
+		private static void addRow(UpDownGrid grid) {
+			grid.DataSource.Add(new StringWrapper(""));
+			grid.Grid.Focus();
+			grid.Grid.CurrentCell = grid.Grid[0, grid.DataSource.Count - 1];
+			grid.Grid.BeginEdit(true);
+		}
+
+		private static void removeRow(UpDownGrid grid) {
+			if (grid.Grid.CurrentRow != null)
+				grid.DataSource.RemoveAt(grid.Grid.CurrentRow.Index);
+		}
+
+		private void onAddAuthor(object sender, EventArgs e) {
+			addRow(mAuthorGrid);
+		}
+
+		private void onRemoveAuthor(object sender, EventArgs e) {
+			removeRow(mAuthorGrid);
 		}
 
 		private void onImage(object sender, EventArgs e) {
@@ -92,7 +109,7 @@ namespace MediaDB {
 			myBook.Type = mTypeCombo.Text;
 			myBook.NumPages = (int)mPagesNum.Value;
 			myBook.Category = mCategoryCombo.Text;
-			myBook.AuthorList = namesIn(mAuthorGrid.DataSource);
+			myBook.AuthorList = namesIn(mAuthorGrid);
 			myBook.Image = myScratch.Image;
 			this.DialogResult = DialogResult.OK;
 		}

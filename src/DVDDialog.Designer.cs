@@ -39,8 +39,14 @@ namespace MediaDB {
 			this.mPicture = new PictureBox();
 			this.mImageBtn = new Button();
 			this.mDirectorGrid = new UpDownGrid();
+			this.mAddDirectorBtn = new Button();
+			this.mRemoveDirectorBtn = new Button();
 			this.mActorGrid = new UpDownGrid();
+			this.mAddActorBtn = new Button();
+			this.mRemoveActorBtn = new Button();
 			this.mFeatureGrid = new UpDownGrid();
+			this.mAddFeatureBtn = new Button();
+			this.mRemoveFeatureBtn = new Button();
 			this.mOkBtn = new Button();
 			this.mCancelBtn = new Button();
 			((System.ComponentModel.ISupportInitialize)(this.mPicture)).BeginInit();
@@ -120,17 +126,59 @@ namespace MediaDB {
 			// 
 			this.mDirectorGrid.Location = new Point(12, 286);
 			// 
+			// mAddDirectorBtn
+			// 
+			this.mAddDirectorBtn.Location = new Point(15, 475);
+			this.mAddDirectorBtn.Size = new Size(75, 23);
+			this.mAddDirectorBtn.Text = "Add";
+			this.mAddDirectorBtn.Click += new System.EventHandler(this.onAddDirector);
+			// 
+			// mRemoveDirectorBtn
+			// 
+			this.mRemoveDirectorBtn.Location = new Point(157, 475);
+			this.mRemoveDirectorBtn.Size = new Size(75, 23);
+			this.mRemoveDirectorBtn.Text = "Remove";
+			this.mRemoveDirectorBtn.Click += new System.EventHandler(this.onRemoveDirector);
+			// 
 			// mActorGrid
 			// 
 			this.mActorGrid.Location = new Point(245, 286);
+			// 
+			// mAddActorBtn
+			// 
+			this.mAddActorBtn.Location = new Point(248, 475);
+			this.mAddActorBtn.Size = new Size(75, 23);
+			this.mAddActorBtn.Text = "Add";
+			this.mAddActorBtn.Click += new System.EventHandler(this.onAddActor);
+			// 
+			// mRemoveActorBtn
+			// 
+			this.mRemoveActorBtn.Location = new Point(390, 475);
+			this.mRemoveActorBtn.Size = new Size(75, 23);
+			this.mRemoveActorBtn.Text = "Remove";
+			this.mRemoveActorBtn.Click += new System.EventHandler(this.onRemoveActor);
 			// 
 			// mFeatureGrid
 			// 
 			this.mFeatureGrid.Location = new Point(478, 286);
 			// 
+			// mAddFeatureBtn
+			// 
+			this.mAddFeatureBtn.Location = new Point(481, 475);
+			this.mAddFeatureBtn.Size = new Size(75, 23);
+			this.mAddFeatureBtn.Text = "Add";
+			this.mAddFeatureBtn.Click += new System.EventHandler(this.onAddFeature);
+			// 
+			// mRemoveFeatureBtn
+			// 
+			this.mRemoveFeatureBtn.Location = new Point(623, 475);
+			this.mRemoveFeatureBtn.Size = new Size(75, 23);
+			this.mRemoveFeatureBtn.Text = "Remove";
+			this.mRemoveFeatureBtn.Click += new System.EventHandler(this.onRemoveFeature);
+			// 
 			// mOkBtn
 			// 
-			this.mOkBtn.Location = new Point(545, 485);
+			this.mOkBtn.Location = new Point(545, 515);
 			this.mOkBtn.Size = new Size(75, 23);
 			this.mOkBtn.Text = "OK";
 			this.mOkBtn.Click += new System.EventHandler(this.onOk);
@@ -138,7 +186,7 @@ namespace MediaDB {
 			// mCancelBtn
 			// 
 			this.mCancelBtn.DialogResult = DialogResult.Cancel;
-			this.mCancelBtn.Location = new Point(626, 485);
+			this.mCancelBtn.Location = new Point(626, 515);
 			this.mCancelBtn.Size = new Size(75, 23);
 			this.mCancelBtn.Text = "Cancel";
 			// 
@@ -148,11 +196,13 @@ namespace MediaDB {
 			this.AutoScaleDimensions = new SizeF(6F, 13F);
 			this.AutoScaleMode = AutoScaleMode.Font;
 			this.CancelButton = this.mCancelBtn;
-			this.ClientSize = new Size(713, 520);
+			this.ClientSize = new Size(713, 550);
 			this.Controls.AddRange(new Control[] {
 				this.mIsbnBox, this.mTitleBox, this.mPublisherBox, this.mDatePicker, this.mRatingBox,
 				this.mRuntimeBox, this.mCategoryCombo, this.mCommentBox, this.mPicture, this.mImageBtn,
-				this.mDirectorGrid, this.mActorGrid, this.mFeatureGrid, this.mOkBtn, this.mCancelBtn});
+				this.mDirectorGrid, this.mAddDirectorBtn, this.mRemoveDirectorBtn, this.mActorGrid,
+				this.mAddActorBtn, this.mRemoveActorBtn, this.mFeatureGrid, this.mAddFeatureBtn,
+				this.mRemoveFeatureBtn, this.mOkBtn, this.mCancelBtn});
 			this.FormBorderStyle = FormBorderStyle.FixedDialog;
 			this.MaximizeBox = false;
 			this.MinimizeBox = false;
@@ -190,8 +240,14 @@ namespace MediaDB {
 		private PictureBox mPicture;
 		private Button mImageBtn;
 		private UpDownGrid mDirectorGrid;
+		private Button mAddDirectorBtn;
+		private Button mRemoveDirectorBtn;
 		private UpDownGrid mActorGrid;
+		private Button mAddActorBtn;
+		private Button mRemoveActorBtn;
 		private UpDownGrid mFeatureGrid;
+		private Button mAddFeatureBtn;
+		private Button mRemoveFeatureBtn;
 		private Button mOkBtn;
 		private Button mCancelBtn;
 	}

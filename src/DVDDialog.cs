@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Windows.Forms;
 
 namespace MediaDB {
@@ -34,38 +33,70 @@ namespace MediaDB {
 				if (category != null)
 					mCategoryCombo.Items.Add(category);
 			mCategoryCombo.Text = dvd.Category;
-			mDirectorGrid.DataSource = copyOf(dvd.DirectorList);
-			mActorGrid.DataSource = copyOf(dvd.ActorList);
-			mFeatureGrid.DataSource = copyOf(dvd.FeatureList);
-			mDirectorGrid.Grid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
-			mActorGrid.Grid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
-			mFeatureGrid.Grid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
+			show(mDirectorGrid, dvd.DirectorList);
+			show(mActorGrid, dvd.ActorList);
+			show(mFeatureGrid, dvd.FeatureList);
 		}
 
 		/// <summary>
-		/// The grids edit copies of the names, so Cancel leaves the DVD's lists untouched.
-		/// StringWrapper has no empty constructor, so new rows are made here.
+		/// The grid edits copies of the names, so Cancel leaves the DVD's lists untouched. Mono's
+		/// grid fails on its own new-row line, so rows are added by button instead.
 		/// </summary>
-		private static BindingSource copyOf(List<StringWrapper> list) {
+		private static void show(UpDownGrid grid, List<StringWrapper> list) {
 			List<StringWrapper> copy = new List<StringWrapper>();
 			foreach (StringWrapper wrapper in list)
 				copy.Add(new StringWrapper(wrapper.Name));
-			BindingSource source = new BindingSource(copy, null);
-			source.AllowNew = true;
-			source.AddingNew += delegate(object sender, AddingNewEventArgs e) { e.NewObject = new StringWrapper(""); };
-			return source;
+			grid.DataSource = new BindingSource(copy, null);
+			grid.Grid.AllowUserToAddRows = false;
+			grid.Grid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
 		}
 
 		/// <summary>
 		/// Rows left blank are dropped.
 		/// </summary>
-		private static List<StringWrapper> namesIn(BindingSource source) {
-			source.EndEdit();
+		private static List<StringWrapper> namesIn(UpDownGrid grid) {
+			grid.Grid.EndEdit();
 			List<StringWrapper> list = new List<StringWrapper>();
-			foreach (StringWrapper wrapper in source)
+			foreach (StringWrapper wrapper in grid.DataSource)
 				if (wrapper.Name != null && wrapper.Name.Trim().Length > 0)
 					list.Add(wrapper);
 			return list;
+		}
+
+		private static void addRow(UpDownGrid grid) {
+			grid.DataSource.Add(new StringWrapper(""));
+			grid.Grid.Focus();
+			grid.Grid.CurrentCell = grid.Grid[0, grid.DataSource.Count - 1];
+			grid.Grid.BeginEdit(true);
+		}
+
+		private static void removeRow(UpDownGrid grid) {
+			if (grid.Grid.CurrentRow != null)
+				grid.DataSource.RemoveAt(grid.Grid.CurrentRow.Index);
+		}
+
+		private void onAddDirector(object sender, EventArgs e) {
+			addRow(mDirectorGrid);
+		}
+
+		private void onRemoveDirector(object sender, EventArgs e) {
+			removeRow(mDirectorGrid);
+		}
+
+		private void onAddActor(object sender, EventArgs e) {
+			addRow(mActorGrid);
+		}
+
+		private void onRemoveActor(object sender, EventArgs e) {
+			removeRow(mActorGrid);
+		}
+
+		private void onAddFeature(object sender, EventArgs e) {
+			addRow(mFeatureGrid);
+		}
+
+		private void onRemoveFeature(object sender, EventArgs e) {
+			removeRow(mFeatureGrid);
 		}
 
 		private void onImage(object sender, EventArgs e) {
@@ -94,9 +125,9 @@ namespace MediaDB {
 			myDVD.Rating = mRatingBox.Text;
 			myDVD.Runtime = mRuntimeBox.Text;
 			myDVD.Category = mCategoryCombo.Text;
-			myDVD.DirectorList = namesIn(mDirectorGrid.DataSource);
-			myDVD.ActorList = namesIn(mActorGrid.DataSource);
-			myDVD.FeatureList = namesIn(mFeatureGrid.DataSource);
+			myDVD.DirectorList = namesIn(mDirectorGrid);
+			myDVD.ActorList = namesIn(mActorGrid);
+			myDVD.FeatureList = namesIn(mFeatureGrid);
 			myDVD.Image = myScratch.Image;
 			this.DialogResult = DialogResult.OK;
 		}

@@ -212,14 +212,14 @@ namespace MediaDB {
 			// 
 			// mAddCategoryBtn
 			// 
-			this.mAddCategoryBtn.Location = new Point(241, 311);
+			this.mAddCategoryBtn.Location = new Point(15, 500);
 			this.mAddCategoryBtn.Size = new Size(75, 23);
 			this.mAddCategoryBtn.Text = "Add...";
 			this.mAddCategoryBtn.Click += new System.EventHandler(this.onAddCategory);
 			// 
 			// mRemoveCategoryBtn
 			// 
-			this.mRemoveCategoryBtn.Location = new Point(241, 340);
+			this.mRemoveCategoryBtn.Location = new Point(157, 500);
 			this.mRemoveCategoryBtn.Size = new Size(75, 23);
 			this.mRemoveCategoryBtn.Text = "Remove";
 			this.mRemoveCategoryBtn.Click += new System.EventHandler(this.onRemoveCategory);
@@ -230,21 +230,21 @@ namespace MediaDB {
 			// 
 			// mAddMechanicBtn
 			// 
-			this.mAddMechanicBtn.Location = new Point(559, 311);
+			this.mAddMechanicBtn.Location = new Point(333, 500);
 			this.mAddMechanicBtn.Size = new Size(75, 23);
 			this.mAddMechanicBtn.Text = "Add...";
 			this.mAddMechanicBtn.Click += new System.EventHandler(this.onAddMechanic);
 			// 
 			// mRemoveMechanicBtn
 			// 
-			this.mRemoveMechanicBtn.Location = new Point(559, 340);
+			this.mRemoveMechanicBtn.Location = new Point(475, 500);
 			this.mRemoveMechanicBtn.Size = new Size(75, 23);
 			this.mRemoveMechanicBtn.Text = "Remove";
 			this.mRemoveMechanicBtn.Click += new System.EventHandler(this.onRemoveMechanic);
 			// 
 			// mOkBtn
 			// 
-			this.mOkBtn.Location = new Point(552, 510);
+			this.mOkBtn.Location = new Point(552, 540);
 			this.mOkBtn.Size = new Size(75, 23);
 			this.mOkBtn.Text = "OK";
 			this.mOkBtn.Click += new System.EventHandler(this.onOk);
@@ -252,7 +252,7 @@ namespace MediaDB {
 			// mCancelBtn
 			// 
 			this.mCancelBtn.DialogResult = DialogResult.Cancel;
-			this.mCancelBtn.Location = new Point(633, 510);
+			this.mCancelBtn.Location = new Point(633, 540);
 			this.mCancelBtn.Size = new Size(75, 23);
 			this.mCancelBtn.Text = "Cancel";
 			// 
@@ -262,7 +262,7 @@ namespace MediaDB {
 			this.AutoScaleDimensions = new SizeF(6F, 13F);
 			this.AutoScaleMode = AutoScaleMode.Font;
 			this.CancelButton = this.mCancelBtn;
-			this.ClientSize = new Size(720, 545);
+			this.ClientSize = new Size(720, 575);
 			this.Controls.AddRange(new Control[] {
 				this.mIdBox, this.mTitleBox, this.mPublisherBox, this.mDatePicker,
 				this.mDesignerBox, this.mThemeBox, this.mTypeBox, this.mBaseGameCombo,

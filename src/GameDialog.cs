@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Windows.Forms;
 
 namespace MediaDB {
@@ -41,10 +40,8 @@ namespace MediaDB {
 			mValueNum.Value = fit(mValueNum, game.Value);
 			mRatingNum.Value = fit(mRatingNum, game.Rating);
 			mRankBox.Text = game.RankString;
-			mCategoryGrid.DataSource = copyOf(game.CategoryList);
-			mMechanicGrid.DataSource = copyOf(game.MechanicList);
-			mCategoryGrid.Grid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
-			mMechanicGrid.Grid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
+			show(mCategoryGrid, game.CategoryList);
+			show(mMechanicGrid, game.MechanicList);
 		}
 
 		private static decimal fit(NumericUpDown box, double value) {
@@ -52,29 +49,33 @@ namespace MediaDB {
 		}
 
 		/// <summary>
-		/// The grids edit copies of the names, so Cancel leaves the game's lists untouched.
-		/// StringWrapper has no empty constructor, so new rows are made here.
+		/// The grid edits copies of the names, so Cancel leaves the game's lists untouched. Mono's
+		/// grid fails on its own new-row line, so rows are added by button instead.
 		/// </summary>
-		private static BindingSource copyOf(List<StringWrapper> list) {
+		private static void show(UpDownGrid grid, List<StringWrapper> list) {
 			List<StringWrapper> copy = new List<StringWrapper>();
 			foreach (StringWrapper wrapper in list)
 				copy.Add(new StringWrapper(wrapper.Name));
-			BindingSource source = new BindingSource(copy, null);
-			source.AllowNew = true;
-			source.AddingNew += delegate(object sender, AddingNewEventArgs e) { e.NewObject = new StringWrapper(""); };
-			return source;
+			grid.DataSource = new BindingSource(copy, null);
+			grid.Grid.AllowUserToAddRows = false;
+			grid.Grid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
 		}
 
 		/// <summary>
 		/// Rows left blank are dropped.
 		/// </summary>
-		private static List<StringWrapper> namesIn(BindingSource source) {
-			source.EndEdit();
+		private static List<StringWrapper> namesIn(UpDownGrid grid) {
+			grid.Grid.EndEdit();
 			List<StringWrapper> list = new List<StringWrapper>();
-			foreach (StringWrapper wrapper in source)
+			foreach (StringWrapper wrapper in grid.DataSource)
 				if (wrapper.Name != null && wrapper.Name.Trim().Length > 0)
 					list.Add(wrapper);
 			return list;
+		}
+
+		private static void removeRow(UpDownGrid grid) {
+			if (grid.Grid.CurrentRow != null)
+				grid.DataSource.RemoveAt(grid.Grid.CurrentRow.Index);
 		}
 
 		/// <summary>
@@ -94,12 +95,6 @@ namespace MediaDB {
 			list.Add(new StringWrapper(name));
 		}
 
-		private static void removeFrom(UpDownGrid grid) {
-			DataGridViewSelectedRowCollection rows = grid.Grid.SelectedRows;
-			if (rows.Count > 0 && !rows[0].IsNewRow)
-				grid.DataSource.RemoveAt(rows[0].Index);
-		}
-
 		private void onAddCategory(object sender, EventArgs e) {
 			addFrom(mCategoryGrid.DataSource, Game.allCategories, "Select a category");
 		}
@@ -109,11 +104,11 @@ namespace MediaDB {
 		}
 
 		private void onRemoveCategory(object sender, EventArgs e) {
-			removeFrom(mCategoryGrid);
+			removeRow(mCategoryGrid);
 		}
 
 		private void onRemoveMechanic(object sender, EventArgs e) {
-			removeFrom(mMechanicGrid);
+			removeRow(mMechanicGrid);
 		}
 
 		private void onImage(object sender, EventArgs e) {
@@ -152,8 +147,8 @@ namespace MediaDB {
 			myGame.Value = (double)mValueNum.Value;
 			myGame.Rating = (double)mRatingNum.Value;
 			myGame.RankString = mRankBox.Text;
-			myGame.CategoryList = namesIn(mCategoryGrid.DataSource);
-			myGame.MechanicList = namesIn(mMechanicGrid.DataSource);
+			myGame.CategoryList = namesIn(mCategoryGrid);
+			myGame.MechanicList = namesIn(mMechanicGrid);
 			myGame.Image = myScratch.Image;
 			this.DialogResult = DialogResult.OK;
 		}

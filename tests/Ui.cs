@@ -36,6 +36,28 @@ namespace MediaDB.Tests
             enqueue(null, f => f.DialogResult = result);
         }
 
+        /// <summary>
+        /// Answers the next open or save file dialog with a path and, when given, the 1-based
+        /// index of its file type.
+        /// </summary>
+        public static void AnswerFile(string path, int filterIndex = 0)
+        {
+            enqueue(typeof(CommonDialog).GetNestedType("DialogForm", BindingFlags.NonPublic), f =>
+            {
+                foreach (Control c in f.Controls)
+                {
+                    ComboBox box = c as ComboBox;
+                    if (box != null && box.DropDownStyle == ComboBoxStyle.DropDownList && filterIndex > 0)
+                        box.SelectedIndex = filterIndex - 1;
+                    else if (box != null && box.DropDownStyle == ComboBoxStyle.DropDown)
+                        box.Text = path;
+                }
+                foreach (Control c in f.Controls)
+                    if (c is Button && (c.Text == "Save" || c.Text == "Open"))
+                        ((Button)c).PerformClick();
+            });
+        }
+
         private static void enqueue(Type type, Action<Form> act)
         {
             ourAnswers.Enqueue(new KeyValuePair<Type, Action<Form>>(type, act));
@@ -60,9 +82,13 @@ namespace MediaDB.Tests
 
         private static void onTick(object sender, EventArgs e)
         {
-            foreach (Form form in new List<Form>(GetOpenForms()))
+            List<Form> forms = new List<Form>(GetOpenForms());
+            // The newest form is the one a modal loop waits on.
+            forms.Reverse();
+            foreach (Form form in forms)
             {
-                if (!form.Visible)
+                // A form answered already waits for its modal loop to end.
+                if (!form.Visible || form.DialogResult != DialogResult.None)
                     continue;
                 if (form.GetType().Name == "MessageBoxForm")
                 {
@@ -93,9 +119,10 @@ namespace MediaDB.Tests
             form.DialogResult = result;
         }
 
+        /// <summary>A control of a form or user control, by its field name.</summary>
         public static T Find<T>(Control parent, string name) where T : Control
         {
-            return (T)parent.Controls.Find(name, true)[0];
+            return (T)Field(parent, name);
         }
 
         public static object Field(object o, string name)
