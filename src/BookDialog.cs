@@ -82,6 +82,17 @@ namespace MediaDB {
 			removeRow(mAuthorGrid);
 		}
 
+		/// <summary>
+		/// Reads the number the box shows: Mono's NumericUpDown can leave typed text out of Value
+		/// when the focus leaves it by Tab.
+		/// </summary>
+		private static decimal valueOf(NumericUpDown box) {
+			decimal value;
+			if (!decimal.TryParse(box.Text, out value))
+				return box.Value;
+			return Math.Min(box.Maximum, Math.Max(box.Minimum, value));
+		}
+
 		private void onImage(object sender, EventArgs e) {
 			OpenFileDialog dlg = new OpenFileDialog();
 			dlg.Filter = "Images|*.jpg;*.jpeg;*.png;*.gif;*.bmp|All Files (*.*)|*.*";
@@ -107,7 +118,7 @@ namespace MediaDB {
 			myBook.PubDate = mDatePicker.Value;
 			myBook.Comment = mCommentBox.Text;
 			myBook.Type = mTypeCombo.Text;
-			myBook.NumPages = (int)mPagesNum.Value;
+			myBook.NumPages = (int)valueOf(mPagesNum);
 			myBook.Category = mCategoryCombo.Text;
 			myBook.AuthorList = namesIn(mAuthorGrid);
 			myBook.Image = myScratch.Image;

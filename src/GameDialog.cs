@@ -111,6 +111,17 @@ namespace MediaDB {
 			removeRow(mMechanicGrid);
 		}
 
+		/// <summary>
+		/// Reads the number the box shows: Mono's NumericUpDown can leave typed text out of Value
+		/// when the focus leaves it by Tab.
+		/// </summary>
+		private static decimal valueOf(NumericUpDown box) {
+			decimal value;
+			if (!decimal.TryParse(box.Text, out value))
+				return box.Value;
+			return Math.Min(box.Maximum, Math.Max(box.Minimum, value));
+		}
+
 		private void onImage(object sender, EventArgs e) {
 			OpenFileDialog dlg = new OpenFileDialog();
 			dlg.Filter = "Images|*.jpg;*.jpeg;*.png;*.gif;*.bmp|All Files (*.*)|*.*";
@@ -139,13 +150,13 @@ namespace MediaDB {
 			myGame.Type = mTypeBox.Text;
 			myGame.BaseGame = mBaseGameCombo.Text;
 			myGame.Description = mDescriptionBox.Text;
-			myGame.MinAllowedPlayers = (uint)mMinAllowedNum.Value;
-			myGame.MaxAllowedPlayers = (uint)mMaxAllowedNum.Value;
-			myGame.MinIdealPlayers = (uint)mMinIdealNum.Value;
-			myGame.MaxIdealPlayers = (uint)mMaxIdealNum.Value;
-			myGame.PlayTime = (uint)mPlayTimeNum.Value;
-			myGame.Value = (double)mValueNum.Value;
-			myGame.Rating = (double)mRatingNum.Value;
+			myGame.MinAllowedPlayers = (uint)valueOf(mMinAllowedNum);
+			myGame.MaxAllowedPlayers = (uint)valueOf(mMaxAllowedNum);
+			myGame.MinIdealPlayers = (uint)valueOf(mMinIdealNum);
+			myGame.MaxIdealPlayers = (uint)valueOf(mMaxIdealNum);
+			myGame.PlayTime = (uint)valueOf(mPlayTimeNum);
+			myGame.Value = (double)valueOf(mValueNum);
+			myGame.Rating = (double)valueOf(mRatingNum);
 			myGame.RankString = mRankBox.Text;
 			myGame.CategoryList = namesIn(mCategoryGrid);
 			myGame.MechanicList = namesIn(mMechanicGrid);

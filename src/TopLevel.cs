@@ -116,6 +116,14 @@ namespace MediaDB
 		public TopLevel()
 			{
 			InitializeComponent();
+			// Mono lays out an empty ToolStripTextBox with no width, and doesn't pass on the mouse
+			// clicks of its text box: this keeps the designer's width of 100 and hands them on.
+			searchBox.TextBox.MinimumSize = new Size(100, 0);
+			searchBox.TextBox.MouseDown += new MouseEventHandler(onISBNBoxMouseDown);
+			// Mono keeps a connection busy until its response stream is closed, and the lookups
+			// leave that to the garbage collector: with the default of two connections a host,
+			// the third lookup would wait for ever.
+			System.Net.ServicePointManager.DefaultConnectionLimit = int.MaxValue;
 
 			// StartPosition is Manual, so these stored values decide where the window opens.
 			Location = MediaDB.Properties.Settings.Default.TopLevelPos;
