@@ -1,16 +1,13 @@
 #!/usr/bin/env python3
 """Stand-in for Amazon's Product Advertising service and BoardGameGeek's XML API,
-used when running and testing MediaDB without network access.
-
-It is an HTTP proxy: point http_proxy at it (stubs/with-stubs.sh does). Plain
-http comes as absolute-form requests; https comes as CONNECT, answered inside a
-TLS tunnel with a self-signed certificate. Replies are built from the data file;
-collection changes made through the site's login/geekcollection.php calls are
-kept in memory while the server runs."""
+used when running and testing MediaDB. It is the program's web proxy (http_proxy,
+see with-stubs.sh): http comes as absolute-form requests, https as CONNECT and is
+answered inside TLS. Replies come from the data file; collection changes made
+after a login are kept in memory."""
 import argparse, json, os, re, secrets, socketserver, ssl, struct, threading, zlib
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
 from urllib.parse import parse_qs, unquote, unquote_plus, urlsplit
-from xml.sax.saxutils import escape, quoteattr
+from xml.sax.saxutils import escape
 
 HERE = os.path.dirname(os.path.abspath(__file__))
 BOOKS, DVDS, GAMES, USERS, SESSIONS = {}, {}, {}, {}, {}
@@ -18,174 +15,146 @@ LOCK = threading.Lock()
 TLS = None
 
 
-def ean13(isbn):
-    body = '978' + isbn[:9]
-    return body + str(-sum(int(c) * (3 if i % 2 else 1) for i, c in enumerate(body)) % 10)
-
-
 def load(path):
     d = json.load(open(path, encoding='utf-8'))
-    rows = lambda k: [dict(zip(d['fields'][k], r)) for r in d[k]]
-    for b in rows('books'):
-        b['ean'] = ean13(b['isbn'])
+    rows = lambda kind, rs: [dict(zip(d['fields'][kind], r)) for r in rs]
+    for b in rows('books', d['books']):
+        ean = '978' + b['isbn'][:9]
+        b['ean'] = ean + str(-sum(int(c) * (1 + 2 * (i % 2)) for i, c in enumerate(ean)) % 10)
         BOOKS[b['isbn'].upper()] = b
-    for v in rows('dvds'):
-        DVDS[v['asin'].upper()] = v
-    for g in rows('games'):
-        GAMES[str(g['id'])] = g
+    DVDS.update((v['asin'].upper(), v) for v in rows('dvds', d['dvds']))
+    GAMES.update((str(g['id']), g) for g in rows('games', d['games']))
     for name, u in d['users'].items():
-        coll = [dict(zip(d['fields']['collection'], r)) for r in u['collection']]
-        USERS[name.lower()] = {'name': name, 'password': u['password'], 'items': coll}
+        USERS[name.lower()] = dict(u, name=name, items=rows('collection', u['collection']))
 
 
 def el(tag, val, attrs=''):
-    """One element, or nothing when the value is empty (the program cannot read empty ones)."""
-    if val in (None, '', 0, []):
-        return ''
+    """Element(s) for a value or list; nothing for an empty value (the program can't read those)."""
     if isinstance(val, list):
         return ''.join(el(tag, v, attrs) for v in val)
-    return '<%s%s>%s</%s>' % (tag, attrs, escape(str(val)), tag)
+    return '<%s%s>%s</%s>' % (tag, attrs, escape(str(val)), tag) if val not in (None, '', 0) else ''
 
 
-def png(w=60, h=80, grey=0xD8):
+def els(it, pairs):
+    return ''.join(el(tag, it[key]) for tag, key in pairs)
+
+
+def png(w=60, h=80):
     """A plain light grey placeholder picture."""
     def chunk(kind, data):
         return struct.pack('>I', len(data)) + kind + data + struct.pack('>I', zlib.crc32(kind + data))
-    raw = (b'\0' + bytes([grey]) * 3 * w) * h
     return (b'\x89PNG\r\n\x1a\n' + chunk(b'IHDR', struct.pack('>IIBBBBB', w, h, 8, 2, 0, 0, 0))
-            + chunk(b'IDAT', zlib.compress(raw)) + chunk(b'IEND', b''))
+            + chunk(b'IDAT', zlib.compress((b'\0' + b'\xd8' * 3 * w) * h)) + chunk(b'IEND', b''))
 
-
-def words_match(query, title):
-    return all(w in title.lower() for w in query.lower().split())
-
-
-# ---- Amazon ----
 
 def amazon_item(host, it):
     if 'asin' in it:
-        attrs = (el('Binding', 'DVD') + el('AudienceRating', it['rating'])
-                 + el('TheatricalReleaseDate', it['released']) + el('Studio', it['studio'])
-                 + el('Title', it['title']) + el('RunningTime', it['minutes'], ' Units="minutes"')
-                 + el('Director', it['directors']) + el('Actor', it['actors']) + el('Format', it['formats']))
-        asin = it['asin']
+        attrs = ('<Binding>DVD</Binding>' + els(it, [('AudienceRating', 'rating'), ('TheatricalReleaseDate', 'released'),
+                 ('Studio', 'studio'), ('Title', 'title'), ('RunningTime', 'minutes'), ('Director', 'directors'),
+                 ('Actor', 'actors'), ('Format', 'formats')]))
     else:
-        attrs = (el('Binding', it['binding']) + el('Author', it['authors']) + el('EAN', it['ean'])
-                 + el('NumberOfPages', it['pages']) + el('PublicationDate', it['date'])
-                 + el('Publisher', it['publisher']) + el('Title', it['title']))
-        asin = it['isbn']
-    return ('<Item>' + el('ASIN', asin) + '<ItemAttributes>' + attrs + '</ItemAttributes><MediumImage>'
-            + el('URL', 'http://%s/images/%s.png' % (host, asin)) + '</MediumImage></Item>')
+        attrs = els(it, [('Binding', 'binding'), ('Author', 'authors'), ('EAN', 'ean'), ('NumberOfPages', 'pages'),
+                         ('PublicationDate', 'date'), ('Publisher', 'publisher'), ('Title', 'title')])
+    asin = it.get('asin') or it['isbn']
+    return ('<Item>%s<ItemAttributes>%s</ItemAttributes><MediumImage>%s</MediumImage></Item>'
+            % (el('ASIN', asin), attrs, el('URL', 'http://%s/images/%s.png' % (host, asin))))
 
 
 def amazon(host, query):
-    q = {k: v[0] for k, v in parse_qs(query, keep_blank_values=True).items()}
+    q = {k: v[0] for k, v in parse_qs(query).items()}
     op = q.get('Operation')
     if op == 'ItemLookup':
-        items = []
-        for wanted in q.get('ItemId', '').split(','):
-            wanted = re.sub(r'[\s-]', '', wanted).upper()
-            found = BOOKS.get(wanted) or DVDS.get(wanted) or next(
-                (b for b in BOOKS.values() if b['ean'] == wanted), None)
-            if found:
-                items.append(amazon_item(host, found))
-        return 200, '<ItemLookupResponse><Items>%s</Items></ItemLookupResponse>' % ''.join(items)
+        want = re.sub(r'[\s-]', '', q.get('ItemId', '')).upper()
+        found = BOOKS.get(want) or DVDS.get(want) or next((b for b in BOOKS.values() if b['ean'] == want), None)
+        return 200, '<ItemLookupResponse><Items>%s</Items></ItemLookupResponse>' % (
+            amazon_item(host, found) if found else '')
     if op == 'ItemSearch':
-        title = unquote_plus(q.get('Title', ''))  # the program encodes the title twice
-        pool = {'Books': BOOKS, 'DVD': DVDS}.get(q.get('SearchIndex'), {})
-        hits = sorted((it for it in pool.values() if words_match(title, it['title'])),
+        words = unquote_plus(q.get('Title', '')).lower().split()  # the program encodes Title twice
+        pool = {'Books': BOOKS, 'DVD': DVDS}.get(q.get('SearchIndex'), {}).values()
+        hits = sorted((it for it in pool if all(w in it['title'].lower() for w in words)),
                       key=lambda it: it['title'].lower())
-        try:
-            page = max(1, int(q.get('ItemPage', '1')))
-        except ValueError:
-            page = 1
-        items = ''.join(amazon_item(host, it) for it in hits[(page - 1) * 10:page * 10])
-        return 200, ('<ItemSearchResponse><Items><TotalResults>%d</TotalResults><TotalPages>%d</TotalPages>'
-                     '%s</Items></ItemSearchResponse>' % (len(hits), (len(hits) + 9) // 10, items))
-    return 400, '<Error><Code>InvalidOperation</Code><Message>Unsupported Operation %s</Message></Error>' % escape(str(op))
+        page = int(q.get('ItemPage', '1')) if q.get('ItemPage', '').isdigit() else 1
+        return 200, ('<ItemSearchResponse><Items><TotalResults>%d</TotalResults><TotalPages>%d</TotalPages>%s'
+                     '</Items></ItemSearchResponse>' % (len(hits), (len(hits) + 9) // 10, ''.join(
+                         amazon_item(host, it) for it in hits[max(page - 1, 0) * 10:][:10])))
+    return 400, '<Error><Message>Unsupported Operation</Message></Error>'
 
-
-# ---- BoardGameGeek ----
 
 def bgg_game(g):
-    names = ''.join('<name%s>%s</name>' % (' primary="true"' if i == 0 else '', escape(n))
-                    for i, n in enumerate(g['names']))
-    rank = g['rank'] or 'Not Ranked'
-    return ('<boardgame objectid="%s">' % g['id'] + el('yearpublished', g['year'])
-            + el('minplayers', g['minplayers']) + el('maxplayers', g['maxplayers'])
-            + el('playingtime', g['playtime']) + names + el('boardgamepublisher', g['publishers'])
-            + el('boardgamedesigner', g['designers']) + el('boardgamemechanic', g['mechanics'])
-            + el('boardgamecategory', g['categories'])
-            + el('thumbnail', 'http://www.boardgamegeek.com/images/%s.png' % g['id'])
-            + el('description', g['description'])
-            + '<statistics page="1"><ratings><ranks><rank type="subtype" id="1" name="boardgame" value=%s/>'
-              '</ranks></ratings></statistics></boardgame>' % quoteattr(str(rank)))
+    names = ''.join('<name%s>%s</name>' % ('' if i else ' primary="true"', escape(n)) for i, n in enumerate(g['names']))
+    return ('<boardgame objectid="%s">%s%s%s%s<statistics page="1"><ratings><ranks><rank type="subtype" id="1" '
+            'name="boardgame" value="%s"/></ranks></ratings></statistics></boardgame>' % (
+                g['id'], els(g, [('yearpublished', 'year'), ('minplayers', 'minplayers'), ('maxplayers', 'maxplayers'),
+                                 ('playingtime', 'playtime')]), names,
+                els(g, [('boardgamepublisher', 'publishers'), ('boardgamedesigner', 'designers'),
+                        ('boardgamemechanic', 'mechanics'), ('boardgamecategory', 'categories')]),
+                el('thumbnail', 'http://www.boardgamegeek.com/images/%s.png' % g['id']) + el('description', g['description']),
+                g['rank'] or 'Not Ranked'))
 
 
 def collection_xml(user):
-    items = []
-    for it in (user['items'] if user else []):
-        g = GAMES.get(str(it['objectid']))
-        items.append('<item objecttype="thing" objectid="%s" collid="%s">%s<stats rating="%s"/><status own="%d"/></item>'
-                     % (it['objectid'], it['collid'], el('name', g and g['names'][0]),
-                        '%g' % it['rating'], it['own']))
+    items = ['<item objecttype="thing" objectid="%s" collid="%s">%s<stats rating="%g"/><status own="%d"/></item>'
+             % (i['objectid'], i['collid'], el('name', GAMES.get(str(i['objectid']), {}).get('names', [''])[0]),
+                i['rating'], i['own']) for i in (user['items'] if user else [])]
     return '<items totalitems="%d">%s</items>' % (len(items), ''.join(items))
 
 
-def session_user(cookie_header):
-    for part in (cookie_header or '').split(';'):
-        name, _, value = part.strip().partition('=')
-        if name == 'SessionID' and value in SESSIONS:
-            return USERS.get(SESSIONS[value])
-    return None
+def bgg_get(path, query, image):
+    m = re.fullmatch(r'/xmlapi/+boardgame/(\d+)(&.*)?', path)  # the program puts &stats=1 in the path
+    if m:
+        return 200, '<boardgames>%s</boardgames>' % (bgg_game(GAMES[m.group(1)]) if m.group(1) in GAMES else '')
+    if re.fullmatch(r'/xmlapi/+search/?', path):
+        m = re.search(r'(?:^|&)search=(.*)', query)  # sent unencoded: take all the rest
+        text = unquote(m.group(1)).lower() if m else ''
+        return 200, '<boardgames>%s</boardgames>' % ''.join(
+            '<boardgame objectid="%s">%s%s</boardgame>' % (
+                g['id'], el('name', g['names'][0], ' primary="true"'), el('yearpublished', g['year']))
+            for g in GAMES.values() if text and any(text in n.lower() for n in g['names']))
+    m = re.fullmatch(r'/xmlapi/+collection/([^/]+)', path)
+    if m:
+        return 200, collection_xml(USERS.get(unquote(m.group(1)).lower()))
+    if image in GAMES:
+        return 200, png()
 
 
 def collection_change(user, form):
     """The site's additem / savedata calls, applied to the logged-in user's collection."""
-    items, f = user['items'], lambda k, d='': form.get(k, d)
+    items, f = user['items'], lambda k: form.get(k, '')
     try:
-        objectid, collid = int(f('objectid', '0')), int(f('collid', '0') or 0)
-    except ValueError:
-        return 400, 'bad objectid or collid'
-    with LOCK:
-        if f('action') == 'additem':
-            if not any(i['objectid'] == objectid for i in items):
-                new_collid = 1 + max([i['collid'] for u in USERS.values() for i in u['items']] + [5000])
-                items.append({'objectid': objectid, 'collid': new_collid, 'rating': 0, 'own': 0})
-            return 200, 'added'
-        if f('action') != 'savedata':
-            return 400, 'unknown action'
-        item = next((i for i in items if collid and i['collid'] == collid), None) or next(
-            (i for i in items if i['objectid'] == objectid), None)
-        if not item:
-            return 400, 'item is not in the collection'
-        try:
+        objectid, collid = int(f('objectid')), int(f('collid') or 0)
+        with LOCK:
+            if f('action') == 'additem':
+                if not any(i['objectid'] == objectid for i in items):
+                    collid = 1 + max([i['collid'] for u in USERS.values() for i in u['items']] + [5000])
+                    items.append({'objectid': objectid, 'collid': collid, 'rating': 0, 'own': 0})
+                return 200, 'added'
+            item = next((i for i in items if collid and i['collid'] == collid), None) or next(
+                (i for i in items if i['objectid'] == objectid), None)
+            if f('action') != 'savedata' or not item or f('fieldname') not in ('rating', 'status'):
+                return 400, 'unknown action, field or item'
             if f('fieldname') == 'rating':  # the program may send a comma as decimal separator
-                item['rating'] = float(f('rating', '0').replace(',', '.') or 0)
-            elif f('fieldname') == 'status':
-                item['own'] = int(f('own', '0') or 0)
+                item['rating'] = float(f('rating').replace(',', '.') or 0)
             else:
-                return 400, 'unknown fieldname'
-        except ValueError:
-            return 400, 'bad value'
-        return 200, 'saved'
+                item['own'] = int(f('own') or 0)
+            return 200, 'saved'
+    except ValueError:
+        return 400, 'bad number'
 
 
 class Handler(BaseHTTPRequestHandler):
     protocol_version = 'HTTP/1.1'
     tunnel = None
-    timeout = 60
+    timeout = 600  # longer than Mono keeps an idle connection
 
     def do_CONNECT(self):
         if not TLS:
-            return self.reply(501, 'no certificate configured', 'text/plain')
+            return self.reply(501, 'no certificate')
         self.wfile.write(b'HTTP/1.1 200 Connection established\r\n\r\n')
         try:
             self.connection = TLS.wrap_socket(self.connection, server_side=True)
         except (ssl.SSLError, OSError) as e:
-            self.log_error('TLS handshake failed: %s', e)
             self.close_connection = True
-            return
+            return self.log_error('TLS handshake failed: %s', e)
         self.tunnel = self.path.rsplit(':', 1)[0].lower()
         self.rfile = self.connection.makefile('rb')
         self.wfile = socketserver._SocketWriter(self.connection)
@@ -196,78 +165,57 @@ class Handler(BaseHTTPRequestHandler):
         if self.tunnel:
             self.connection.close()
 
-    def reply(self, code, body, ctype='text/xml; charset=utf-8', headers=()):
-        data = body if isinstance(body, bytes) else body.encode('utf-8')
-        if ctype.startswith('text/xml'):
-            data = b'<?xml version="1.0" encoding="utf-8"?>\n' + data
-        self.send_response(code)
-        self.send_header('Content-Type', ctype)
-        self.send_header('Content-Length', str(len(data)))
-        for h in headers:
-            self.send_header(*h)
-        self.send_header('Connection', 'close')
-        self.end_headers()
-        self.wfile.write(data)
+    def reply(self, code, body, headers=()):
+        ctype = 'image/png' if isinstance(body, bytes) else 'text/%s; charset=utf-8' % (
+            'xml' if body.startswith('<') else 'plain')
+        data = body if isinstance(body, bytes) else (
+            '<?xml version="1.0" encoding="utf-8"?>\n' * body.startswith('<') + body).encode('utf-8')
+        # Chunked: Mono (two connections per proxy) frees a connection on reading the end of a
+        # chunked body, but after a Content-Length one only when the stream is closed; MediaDB doesn't.
+        head = ['HTTP/1.1 %d %s' % (code, self.responses[code][0]), 'Content-Type: ' + ctype,
+                'Transfer-Encoding: chunked'] + ['%s: %s' % h for h in headers]
+        head += ['Connection: close'] if self.close_connection else []
+        self.wfile.write(('\r\n'.join(head) + '\r\n\r\n').encode('latin-1')
+                         + (b'%x\r\n%s\r\n' % (len(data), data) if data else b'') + b'0\r\n\r\n')
+        self.log_request(code)
 
-    def do_GET(self):
-        self.route('GET')
-
-    def do_POST(self):
-        self.route('POST')
+    do_GET = lambda self: self.route('GET')
+    do_POST = lambda self: self.route('POST')
 
     def route(self, method):
         url = urlsplit(self.path)
         host = (self.tunnel or url.hostname or self.headers.get('Host', '')).split(':')[0].lower()
-        path = url.path
-        form = {}
+        path, form = url.path, {}
         if method == 'POST':
             body = self.rfile.read(int(self.headers.get('Content-Length') or 0)).decode('utf-8', 'replace')
-            form = {k: v[0] for k, v in parse_qs(body, keep_blank_values=True).items()}
+            form = {k: v[0] for k, v in parse_qs(body).items()}
         image = re.fullmatch(r'/images/([\w-]+)\.png', path)
-        if host.startswith('ecs.amazonaws.'):
-            if method == 'GET' and path == '/onca/xml':
+        image = image and image.group(1)
+        if host.startswith('ecs.amazonaws.') and method == 'GET':
+            if path == '/onca/xml':
                 return self.reply(*amazon(host, url.query))
-            if method == 'GET' and image and image.group(1).upper() in {**BOOKS, **DVDS}:
-                return self.reply(200, png(), 'image/png')
+            if image and (image.upper() in BOOKS or image.upper() in DVDS):
+                return self.reply(200, png())
         elif host in ('www.boardgamegeek.com', 'boardgamegeek.com'):
-            if method == 'GET':
-                return self.bgg_get(path, url.query, image)
-            if path.rstrip('/') == '/login':
+            found = bgg_get(path, url.query, image) if method == 'GET' else None
+            if found:
+                return self.reply(*found)
+            if method == 'POST' and path.rstrip('/') == '/login':
                 user = USERS.get(form.get('username', '').lower())
                 if not user or user['password'] != form.get('password'):
-                    return self.reply(200, 'Invalid username or password.', 'text/plain')
+                    return self.reply(200, 'Invalid username or password.')
                 token = secrets.token_hex(16)
-                with LOCK:
-                    SESSIONS[token] = user['name'].lower()
+                SESSIONS[token] = user
                 cookies = [('bggusername', re.sub(r'[^\w.-]', '_', user['name'])),
                            ('bggpassword', secrets.token_hex(8)), ('SessionID', token)]
-                return self.reply(200, 'Logged in.', 'text/plain',
-                                  [('Set-Cookie', '%s=%s; Path=/' % c) for c in cookies])
-            if path == '/geekcollection.php':
-                user = session_user(self.headers.get('Cookie'))
+                return self.reply(200, 'Logged in.', [('Set-Cookie', '%s=%s; Path=/' % c) for c in cookies])
+            if method == 'POST' and path == '/geekcollection.php':
+                cookies = dict(c.strip().partition('=')[::2] for c in self.headers.get('Cookie', '').split(';'))
+                user = SESSIONS.get(cookies.get('SessionID'))
                 if not user:
-                    return self.reply(403, 'Not logged in.', 'text/plain')
-                return self.reply(*collection_change(user, form), 'text/plain')
-        self.reply(404, 'Not found: %s %s' % (host, path), 'text/plain')
-
-    def bgg_get(self, path, query, image):
-        m = re.fullmatch(r'/xmlapi/+boardgame/([\d,]+)(&.*)?', path)
-        if m:
-            games = [GAMES[i] for i in m.group(1).split(',') if i in GAMES]
-            return self.reply(200, '<boardgames>%s</boardgames>' % ''.join(map(bgg_game, games)))
-        if re.fullmatch(r'/xmlapi/+search/?', path):
-            m = re.search(r'(?:^|&)search=(.*)', query)  # not encoded by the program: take the rest
-            text = unquote(m.group(1)).lower() if m else ''
-            hits = [g for g in GAMES.values() if text and any(text in n.lower() for n in g['names'])]
-            return self.reply(200, '<boardgames>%s</boardgames>' % ''.join(
-                '<boardgame objectid="%s">%s%s</boardgame>' % (g['id'], el('name', g['names'][0], ' primary="true"'),
-                                                               el('yearpublished', g['year'])) for g in hits))
-        m = re.fullmatch(r'/xmlapi/+collection/([^/]+)', path)
-        if m:
-            return self.reply(200, collection_xml(USERS.get(unquote(m.group(1)).lower())))
-        if image and image.group(1) in GAMES:
-            return self.reply(200, png(), 'image/png')
-        self.reply(404, 'Not found: %s' % path, 'text/plain')
+                    return self.reply(403, 'Not logged in.')
+                return self.reply(*collection_change(user, form))
+        self.reply(404, 'Not found: %s %s %s' % (method, host, path))
 
 
 def main():
