@@ -10,7 +10,7 @@ namespace MediaDB {
 	public partial class BookDialog : Form {
 		private Book myBook;
 		/// <summary>
-		/// Holds a newly chosen picture until OK, and tries the ISBN before the book gets it.
+		/// Holds a newly chosen picture until OK.
 		/// </summary>
 		private Media myScratch = new Media("");
 
@@ -34,52 +34,15 @@ namespace MediaDB {
 				if (category != null)
 					mCategoryCombo.Items.Add(category);
 			mCategoryCombo.Text = book.Category;
-			show(mAuthorGrid, book.AuthorList);
-		}
-
-		/// <summary>
-		/// The grid edits copies of the names, so Cancel leaves the book's list untouched. Mono's
-		/// grid fails on its own new-row line, so rows are added by button instead.
-		/// </summary>
-		private static void show(UpDownGrid grid, List<StringWrapper> list) {
-			List<StringWrapper> copy = new List<StringWrapper>();
-			foreach (StringWrapper wrapper in list)
-				copy.Add(new StringWrapper(wrapper.Name));
-			grid.DataSource = new BindingSource(copy, null);
-			grid.Grid.AllowUserToAddRows = false;
-			grid.Grid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
-		}
-
-		/// <summary>
-		/// Rows left blank are dropped.
-		/// </summary>
-		private static List<StringWrapper> namesIn(UpDownGrid grid) {
-			grid.Grid.EndEdit();
-			List<StringWrapper> list = new List<StringWrapper>();
-			foreach (StringWrapper wrapper in grid.DataSource)
-				if (wrapper.Name != null && wrapper.Name.Trim().Length > 0)
-					list.Add(wrapper);
-			return list;
-		}
-
-		private static void addRow(UpDownGrid grid) {
-			grid.DataSource.Add(new StringWrapper(""));
-			grid.Grid.Focus();
-			grid.Grid.CurrentCell = grid.Grid[0, grid.DataSource.Count - 1];
-			grid.Grid.BeginEdit(true);
-		}
-
-		private static void removeRow(UpDownGrid grid) {
-			if (grid.Grid.CurrentRow != null)
-				grid.DataSource.RemoveAt(grid.Grid.CurrentRow.Index);
+			mAuthorGrid.showNames(book.AuthorList);
 		}
 
 		private void onAddAuthor(object sender, EventArgs e) {
-			addRow(mAuthorGrid);
+			mAuthorGrid.addName();
 		}
 
 		private void onRemoveAuthor(object sender, EventArgs e) {
-			removeRow(mAuthorGrid);
+			mAuthorGrid.removeCurrent();
 		}
 
 		/// <summary>
@@ -103,14 +66,6 @@ namespace MediaDB {
 		}
 
 		private void onOk(object sender, EventArgs e) {
-			// The isbnNum setter throws on "LOCAL" with no number after it, after storing it.
-			try {
-				myScratch.isbnNum = mIsbnBox.Text;
-			}
-			catch (Exception) {
-				MessageBox.Show("An ISBN starting with LOCAL must end in a number.", "Book", MessageBoxButtons.OK, MessageBoxIcon.Error);
-				return;
-			}
 			myBook.isbnNum = mIsbnBox.Text;
 			myBook.EAN = mEanBox.Text;
 			myBook.Title = mTitleBox.Text;
@@ -120,7 +75,7 @@ namespace MediaDB {
 			myBook.Type = mTypeCombo.Text;
 			myBook.NumPages = (int)valueOf(mPagesNum);
 			myBook.Category = mCategoryCombo.Text;
-			myBook.AuthorList = namesIn(mAuthorGrid);
+			myBook.AuthorList = mAuthorGrid.names();
 			myBook.Image = myScratch.Image;
 			this.DialogResult = DialogResult.OK;
 		}

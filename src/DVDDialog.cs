@@ -10,7 +10,7 @@ namespace MediaDB {
 	public partial class DVDDialog : Form {
 		private DVD myDVD;
 		/// <summary>
-		/// Holds a newly chosen picture until OK, and tries the ISBN before the DVD gets it.
+		/// Holds a newly chosen picture until OK.
 		/// </summary>
 		private Media myScratch = new Media("");
 
@@ -33,70 +33,33 @@ namespace MediaDB {
 				if (category != null)
 					mCategoryCombo.Items.Add(category);
 			mCategoryCombo.Text = dvd.Category;
-			show(mDirectorGrid, dvd.DirectorList);
-			show(mActorGrid, dvd.ActorList);
-			show(mFeatureGrid, dvd.FeatureList);
-		}
-
-		/// <summary>
-		/// The grid edits copies of the names, so Cancel leaves the DVD's lists untouched. Mono's
-		/// grid fails on its own new-row line, so rows are added by button instead.
-		/// </summary>
-		private static void show(UpDownGrid grid, List<StringWrapper> list) {
-			List<StringWrapper> copy = new List<StringWrapper>();
-			foreach (StringWrapper wrapper in list)
-				copy.Add(new StringWrapper(wrapper.Name));
-			grid.DataSource = new BindingSource(copy, null);
-			grid.Grid.AllowUserToAddRows = false;
-			grid.Grid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
-		}
-
-		/// <summary>
-		/// Rows left blank are dropped.
-		/// </summary>
-		private static List<StringWrapper> namesIn(UpDownGrid grid) {
-			grid.Grid.EndEdit();
-			List<StringWrapper> list = new List<StringWrapper>();
-			foreach (StringWrapper wrapper in grid.DataSource)
-				if (wrapper.Name != null && wrapper.Name.Trim().Length > 0)
-					list.Add(wrapper);
-			return list;
-		}
-
-		private static void addRow(UpDownGrid grid) {
-			grid.DataSource.Add(new StringWrapper(""));
-			grid.Grid.Focus();
-			grid.Grid.CurrentCell = grid.Grid[0, grid.DataSource.Count - 1];
-			grid.Grid.BeginEdit(true);
-		}
-
-		private static void removeRow(UpDownGrid grid) {
-			if (grid.Grid.CurrentRow != null)
-				grid.DataSource.RemoveAt(grid.Grid.CurrentRow.Index);
+			mDirectorGrid.showNames(dvd.DirectorList);
+			mActorGrid.showNames(dvd.ActorList);
+			mFeatureGrid.showNames(dvd.FeatureList);
 		}
 
 		private void onAddDirector(object sender, EventArgs e) {
-			addRow(mDirectorGrid);
+			mDirectorGrid.addName();
 		}
 
 		private void onRemoveDirector(object sender, EventArgs e) {
-			removeRow(mDirectorGrid);
+			mDirectorGrid.removeCurrent();
 		}
 
 		private void onAddActor(object sender, EventArgs e) {
-			addRow(mActorGrid);
+			mActorGrid.addName();
 		}
 
 		private void onRemoveActor(object sender, EventArgs e) {
-			removeRow(mActorGrid);
+			mActorGrid.removeCurrent();
 		}
 
 		private void onAddFeature(object sender, EventArgs e) {
-			addRow(mFeatureGrid);
+			mFeatureGrid.addName();
 		}
 
 		private void onRemoveFeature(object sender, EventArgs e) {
-			removeRow(mFeatureGrid);
+			mFeatureGrid.removeCurrent();
 		}
 
 		private void onImage(object sender, EventArgs e) {
@@ -109,14 +72,6 @@ namespace MediaDB {
 		}
 
 		private void onOk(object sender, EventArgs e) {
-			// The isbnNum setter throws on "LOCAL" with no number after it, after storing it.
-			try {
-				myScratch.isbnNum = mIsbnBox.Text;
-			}
-			catch (Exception) {
-				MessageBox.Show("An ISBN starting with LOCAL must end in a number.", "DVD", MessageBoxButtons.OK, MessageBoxIcon.Error);
-				return;
-			}
 			myDVD.isbnNum = mIsbnBox.Text;
 			((Media)myDVD).Title = mTitleBox.Text;
 			myDVD.Publisher = mPublisherBox.Text;
@@ -125,9 +80,9 @@ namespace MediaDB {
 			myDVD.Rating = mRatingBox.Text;
 			myDVD.Runtime = mRuntimeBox.Text;
 			myDVD.Category = mCategoryCombo.Text;
-			myDVD.DirectorList = namesIn(mDirectorGrid);
-			myDVD.ActorList = namesIn(mActorGrid);
-			myDVD.FeatureList = namesIn(mFeatureGrid);
+			myDVD.DirectorList = mDirectorGrid.names();
+			myDVD.ActorList = mActorGrid.names();
+			myDVD.FeatureList = mFeatureGrid.names();
 			myDVD.Image = myScratch.Image;
 			this.DialogResult = DialogResult.OK;
 		}

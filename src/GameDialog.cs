@@ -10,7 +10,7 @@ namespace MediaDB {
 	public partial class GameDialog : Form {
 		private Game myGame;
 		/// <summary>
-		/// Holds a newly chosen picture until OK, and tries the ID before the game gets it.
+		/// Holds a newly chosen picture until OK.
 		/// </summary>
 		private Media myScratch = new Media("");
 
@@ -40,42 +40,12 @@ namespace MediaDB {
 			mValueNum.Value = fit(mValueNum, game.Value);
 			mRatingNum.Value = fit(mRatingNum, game.Rating);
 			mRankBox.Text = game.RankString;
-			show(mCategoryGrid, game.CategoryList);
-			show(mMechanicGrid, game.MechanicList);
+			mCategoryGrid.showNames(game.CategoryList);
+			mMechanicGrid.showNames(game.MechanicList);
 		}
 
 		private static decimal fit(NumericUpDown box, double value) {
 			return Math.Min(box.Maximum, Math.Max(box.Minimum, (decimal)value));
-		}
-
-		/// <summary>
-		/// The grid edits copies of the names, so Cancel leaves the game's lists untouched. Mono's
-		/// grid fails on its own new-row line, so rows are added by button instead.
-		/// </summary>
-		private static void show(UpDownGrid grid, List<StringWrapper> list) {
-			List<StringWrapper> copy = new List<StringWrapper>();
-			foreach (StringWrapper wrapper in list)
-				copy.Add(new StringWrapper(wrapper.Name));
-			grid.DataSource = new BindingSource(copy, null);
-			grid.Grid.AllowUserToAddRows = false;
-			grid.Grid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
-		}
-
-		/// <summary>
-		/// Rows left blank are dropped.
-		/// </summary>
-		private static List<StringWrapper> namesIn(UpDownGrid grid) {
-			grid.Grid.EndEdit();
-			List<StringWrapper> list = new List<StringWrapper>();
-			foreach (StringWrapper wrapper in grid.DataSource)
-				if (wrapper.Name != null && wrapper.Name.Trim().Length > 0)
-					list.Add(wrapper);
-			return list;
-		}
-
-		private static void removeRow(UpDownGrid grid) {
-			if (grid.Grid.CurrentRow != null)
-				grid.DataSource.RemoveAt(grid.Grid.CurrentRow.Index);
 		}
 
 		/// <summary>
@@ -104,11 +74,11 @@ namespace MediaDB {
 		}
 
 		private void onRemoveCategory(object sender, EventArgs e) {
-			removeRow(mCategoryGrid);
+			mCategoryGrid.removeCurrent();
 		}
 
 		private void onRemoveMechanic(object sender, EventArgs e) {
-			removeRow(mMechanicGrid);
+			mMechanicGrid.removeCurrent();
 		}
 
 		/// <summary>
@@ -132,14 +102,6 @@ namespace MediaDB {
 		}
 
 		private void onOk(object sender, EventArgs e) {
-			// The isbnNum setter throws on "LOCAL" with no number after it, after storing it.
-			try {
-				myScratch.isbnNum = mIdBox.Text;
-			}
-			catch (Exception) {
-				MessageBox.Show("An ID starting with LOCAL must end in a number.", "Game", MessageBoxButtons.OK, MessageBoxIcon.Error);
-				return;
-			}
 			myGame.isbnNum = mIdBox.Text;
 			myGame.Title = mTitleBox.Text;
 			myGame.Publisher = mPublisherBox.Text;
@@ -158,8 +120,8 @@ namespace MediaDB {
 			myGame.Value = (double)valueOf(mValueNum);
 			myGame.Rating = (double)valueOf(mRatingNum);
 			myGame.RankString = mRankBox.Text;
-			myGame.CategoryList = namesIn(mCategoryGrid);
-			myGame.MechanicList = namesIn(mMechanicGrid);
+			myGame.CategoryList = mCategoryGrid.names();
+			myGame.MechanicList = mMechanicGrid.names();
 			myGame.Image = myScratch.Image;
 			this.DialogResult = DialogResult.OK;
 		}

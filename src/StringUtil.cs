@@ -39,10 +39,7 @@ namespace MediaDB
         /// </summary>
         public static string toHTMLFormat(List<StringWrapper> list)
         {
-            List<string> names = new List<string>();
-            foreach (StringWrapper wrapper in list)
-                names.Add(toHTMLFormat(wrapper.Name));
-            return String.Join("<br/>", names.ToArray());
+            return toHTMLFormat(joinNames(list, "\n")).Replace("\n", "<br/>");
         }
 
         /// <summary>

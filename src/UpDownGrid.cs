@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 
 namespace MediaDB {
@@ -23,6 +24,46 @@ namespace MediaDB {
 
 		public DataGridView Grid {
 			get { return mGrid; }
+		}
+
+		/// <summary>
+		/// Shows copies of the names, so the list passed in stays as it was until names() is
+		/// taken. Mono's grid fails on its own new-row line, so rows are added by addName.
+		/// </summary>
+		public void showNames(List<StringWrapper> list) {
+			List<StringWrapper> copy = new List<StringWrapper>();
+			foreach (StringWrapper wrapper in list)
+				copy.Add(new StringWrapper(wrapper.Name));
+			DataSource = new BindingSource(copy, null);
+			mGrid.AllowUserToAddRows = false;
+			mGrid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
+		}
+
+		/// <summary>
+		/// The names shown, in their order; rows left blank are dropped.
+		/// </summary>
+		public List<StringWrapper> names() {
+			mGrid.EndEdit();
+			List<StringWrapper> list = new List<StringWrapper>();
+			foreach (StringWrapper wrapper in DataSource)
+				if (wrapper.Name != null && wrapper.Name.Trim().Length > 0)
+					list.Add(wrapper);
+			return list;
+		}
+
+		/// <summary>
+		/// Adds a row for a new name and starts editing it.
+		/// </summary>
+		public void addName() {
+			DataSource.Add(new StringWrapper(""));
+			mGrid.Focus();
+			mGrid.CurrentCell = mGrid[0, DataSource.Count - 1];
+			mGrid.BeginEdit(true);
+		}
+
+		public void removeCurrent() {
+			if (mGrid.CurrentRow != null)
+				DataSource.RemoveAt(mGrid.CurrentRow.Index);
 		}
 
         private void onUp(object sender, EventArgs e) {
