@@ -113,30 +113,34 @@ namespace MediaDB
 
         /// <summary>
         /// An item that is new or already changed is matched by ISBN, not by reference, so it is
-        /// listed at most once and a new item is never also listed as changed.
+        /// listed at most once, as its latest object, and a new item is never also listed as
+        /// changed.
         /// </summary>
         public static void changedMedia(Object media)
         {
             Media newMedia = (Media)media;
 
-            // If it's already new, leave it alone.
+            // If it's already new, it stays new, as this object: an edit works on a copy, so
+            // the save must write the latest one.
             bool found = false;
-            foreach (Object otherMedia in ourNewMedia)
+            for (int i = 0; i < ourNewMedia.Count; i++)
             {
-                Media newOtherMedia = (Media)otherMedia;
+                Media newOtherMedia = (Media)ourNewMedia[i];
                 if (newOtherMedia.isbnNum == newMedia.isbnNum)
                 {
+                    ourNewMedia[i] = media;
                     found = true;
                     break;
                 }
             }
 
-            // If it's already changed, leave it alone.
-            foreach (Object otherMedia in ourChangedMedia)
+            // If it's already changed, this object takes its place.
+            for (int i = 0; i < ourChangedMedia.Count && !found; i++)
             {
-                Media newOtherMedia = (Media)otherMedia;
+                Media newOtherMedia = (Media)ourChangedMedia[i];
                 if (newOtherMedia.isbnNum == newMedia.isbnNum)
                 {
+                    ourChangedMedia[i] = media;
                     found = true;
                     break;
                 }

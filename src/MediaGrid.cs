@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Specialized;
 using System.Windows.Forms;
 
@@ -20,7 +21,7 @@ namespace MediaDB
         public MediaGrid()
         {
             bindingSource = new BindingSource();
-            myGrid = new DataGridView();
+            myGrid = new DeleteKeyGridView();
             myGrid.AutoGenerateColumns = false;
             myGrid.DataSource = bindingSource;
             myGrid.Dock = DockStyle.Fill;
@@ -69,6 +70,33 @@ namespace MediaDB
             foreach (DataGridViewColumn col in myGrid.Columns)
                 settings.Add(String.Format("{0},{1}", col.DisplayIndex, col.Width));
             return settings;
+        }
+
+        /// <summary>
+        /// Deletes the selected rows for the Delete key as the user's own deletes, with
+        /// UserDeletingRow before and UserDeletedRow after each: Mono's grid raises neither, and
+        /// they are what records the delete.
+        /// </summary>
+        private class DeleteKeyGridView : DataGridView
+        {
+            protected override bool ProcessDataGridViewKey(KeyEventArgs key)
+            {
+                if (key.KeyCode != Keys.Delete || !AllowUserToDeleteRows)
+                    return base.ProcessDataGridViewKey(key);
+                DataGridViewRow[] rows = new DataGridViewRow[SelectedRows.Count];
+                SelectedRows.CopyTo(rows, 0);
+                foreach (DataGridViewRow row in rows)
+                {
+                    DataGridViewRowCancelEventArgs e = new DataGridViewRowCancelEventArgs(row);
+                    OnUserDeletingRow(e);
+                    if (!e.Cancel)
+                    {
+                        ((IList)DataSource).RemoveAt(row.Index);
+                        OnUserDeletedRow(new DataGridViewRowEventArgs(row));
+                    }
+                }
+                return true;
+            }
         }
 
         private void onGridDoubleClick(object sender, EventArgs e)

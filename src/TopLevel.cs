@@ -1159,11 +1159,9 @@ namespace MediaDB
 				mGameGrid.Hide();
 
 				Media.loadCSV(openDlg.FileName);
-				// After the import the grids are bound straight to the static lists rather than to
-				// filtered copies, until the next search or tab change rebinds them.
-				BookData.DataSource = Book.ourBooks;
-				DVDData.DataSource = DVD.ourDVDs;
-				GameData.DataSource = Game.ourGames;
+				// The grids show copies of the lists, as after a search, so that Delete Row,
+				// which removes from both, removes one item.
+				displayBlankSearch();
 
 				mBookGrid.Show();
 				mDVDGrid.Show();

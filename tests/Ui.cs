@@ -141,9 +141,10 @@ namespace MediaDB.Tests
         public static TopLevel Start(string file)
         {
             Program.LibraryFileName = file;
-            Book.ourBooks.Clear();
-            DVD.ourDVDs.Clear();
-            Game.ourGames.Clear();
+            // New lists, so that the grids of earlier windows, bound to the old ones, see nothing.
+            Book.ourBooks = new MediaList<Book>();
+            DVD.ourDVDs = new MediaList<DVD>();
+            Game.ourGames = new MediaList<Game>();
             Media.clearChanges();
             Messages.Clear();
             ourAnswers.Clear();

@@ -1,0 +1,208 @@
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using Xunit;
+using Settings = MediaDB.Properties.Settings;
+
+namespace MediaDB.Tests
+{
+    /// <summary>The Options and Help menus, File > Exit and closing the main window.</summary>
+    public class OptionsExitTests
+    {
+        /// <summary>Runs the test and then puts every setting back as it was.</summary>
+        private static void KeepingSettings(Action test)
+        {
+            Dictionary<string, object> saved = new Dictionary<string, object>();
+            foreach (SettingsProperty p in Settings.Default.Properties)
+                saved[p.Name] = Settings.Default[p.Name];
+            try
+            {
+                test();
+            }
+            finally
+            {
+                foreach (KeyValuePair<string, object> p in saved)
+                    Settings.Default[p.Key] = p.Value;
+                Settings.Default.Save();
+            }
+        }
+
+        /// <summary>Saves the books into a new file through the program and reopens it.</summary>
+        private static TopLevel Open(string file, int count)
+        {
+            // Grids of earlier windows that are still bound to the old lists would see our deletes.
+            Book.ourBooks = new MediaList<Book>();
+            TopLevel top = Ui.Start(file + ".absent");
+            for (int i = 0; i < count; i++)
+            {
+                Book b = new Book(string.Format("{0:D10}", i)) { Title = "Book " + i, Comment = new string('x', 2000) };
+                Book.ourBooks.Add(b);
+                Media.addedMedia(b);
+            }
+            Program.LibraryFileName = file;
+            Ui.Call(top, "onSaveColleciton");
+            top.Dispose();
+            return Ui.Start(file);
+        }
+
+        [Fact]
+        public void CompactDatabaseShrinksTheFileAndKeepsTheData()
+        {
+            string file = Ui.TempFile("compact.db");
+            TopLevel top = Open(file, 200);
+            DataGridView grid = Ui.Find<MediaGrid>(top, "mBookGrid").grid;
+            grid.CurrentCell = grid[1, 0];
+            for (int i = 10; i < 200; i++)
+                grid.Rows[i].Selected = true;
+            Ui.Call(top, "OnDeleteMedia");
+            Ui.Call(top, "onSaveColleciton");
+            long before = new FileInfo(file).Length;
+            Ui.Call(top, "optimizeDatabaseToolStripMenuItem_Click");
+            Assert.True(new FileInfo(file).Length < before / 4, new FileInfo(file).Length + " of " + before);
+            top.Dispose();
+
+            top = Ui.Start(file);
+            Assert.Equal("10 book(s), 0 DVD(s), 0 Games(s).", top.StatusText);
+            Assert.Empty(Ui.Messages);
+            // A collection never saved has no file: the error is shown, and nothing breaks.
+            Ui.Call(top, "OnNewCollection");
+            Ui.Call(top, "optimizeDatabaseToolStripMenuItem_Click");
+            Assert.Single(Ui.Messages);
+            top.Dispose();
+        }
+
+        [Fact]
+        public void ChangeAmazonAssociateIdAndWebsite()
+        {
+            KeepingSettings(() =>
+            {
+                Settings.Default.AmazonSite = "com";
+                TopLevel top = Ui.Start("");
+                ToolStripButton button = (ToolStripButton)Ui.Field(top, "mInternetSearchBtn");
+                string shown = null;
+                Ui.Answer<TextEntryDialog>(dlg => { dlg.UserEntry = "mytag-20"; Ui.Find<Button>(dlg, "mOkBtn").PerformClick(); });
+                Ui.Call(top, "onChangeAssociateID");
+                Assert.Equal("mytag-20", Settings.Default.AssociateID);
+                Ui.Answer<TextEntryDialog>(dlg => { shown = dlg.UserEntry; dlg.UserEntry = "co.uk"; Ui.Find<Button>(dlg, "mOkBtn").PerformClick(); });
+                Ui.Call(top, "changeAmazonWebsiteToolStripMenuItem_Click");
+                Assert.Equal("com", shown);
+                Assert.Equal("co.uk", Settings.Default.AmazonSite);
+                Assert.Equal("Search Amazon.co.uk", button.Text);
+                Ui.Answer<TextEntryDialog>(dlg => { dlg.UserEntry = "de"; Ui.Close(dlg, DialogResult.Cancel); });
+                Ui.Call(top, "changeAmazonWebsiteToolStripMenuItem_Click");
+                Assert.Equal("co.uk", Settings.Default.AmazonSite);
+
+                TabControl tabs = Ui.Find<TabControl>(top, "mTabControl");
+                tabs.SelectedIndex = 2;
+                Assert.Equal("Search BoardGameGeek.com", button.Text);
+                tabs.SelectedIndex = 1;
+                Assert.Equal("Search Amazon.co.uk", button.Text);
+                top.Dispose();
+            });
+        }
+
+        [Fact]
+        public void HelpAboutShowsNameAndVersion()
+        {
+            TopLevel top = Ui.Start("");
+            Ui.Call(top, "OnHelpAbout");
+            AboutBox about = null;
+            foreach (Form f in Application.OpenForms)
+                if (f is AboutBox)
+                    about = (AboutBox)f;
+            Assert.NotNull(about);
+            Assert.True(about.Visible);
+            Assert.Equal("MediaDB", Ui.Find<Label>(about, "mNameLabel").Text);
+            Assert.Equal("Version " + Properties.Resources.Version, Ui.Find<Label>(about, "mVersionLabel").Text);
+            Ui.Find<Button>(about, "mOkBtn").PerformClick();
+            Assert.False(about.Visible);
+            top.Dispose();
+        }
+
+        /// <summary>Exit with changes asks to save: Cancel keeps the window, Yes saves and closes.</summary>
+        [Fact]
+        public void ExitWithChangesAsksToSave()
+        {
+            KeepingSettings(() =>
+            {
+                string file = Ui.TempFile("exit.db");
+                TopLevel top = Open(file, 1);
+                Ui.Answer<AddMediaDlg>(dlg => Ui.Close(dlg, DialogResult.OK));
+                Ui.Answer<BookDialog>(dlg =>
+                {
+                    Ui.Find<TextBox>(dlg, "mTitleBox").Text = "Unsaved";
+                    Ui.Find<Button>(dlg, "mOkBtn").PerformClick();
+                });
+                top.OnNewMedia(top, EventArgs.Empty);
+                Ui.AnswerMessage(DialogResult.Cancel);
+                Ui.Call(top, "OnExit");
+                Assert.Equal(new[] { "Save Changes: Save Changes?" }, Ui.Messages);
+                Assert.True(top.Visible);
+                Assert.False(top.IsDisposed);
+
+                Ui.AnswerMessage(DialogResult.Yes);
+                Ui.Call(top, "OnExit");
+                Assert.Equal(2, Ui.Messages.Count);
+                Assert.False(top.Visible);
+                top.Dispose();
+
+                top = Ui.Start(file);
+                Assert.Equal("2 book(s), 0 DVD(s), 0 Games(s).", top.StatusText);
+                top.Dispose();
+            });
+        }
+
+        /// <summary>
+        /// Closing stores the window's place and size, the tab, Stable Sort and each grid's
+        /// column widths, and the next main window comes back with them. (Mono's grid has no
+        /// dragging of columns, so their order stays as designed.)
+        /// </summary>
+        [Fact]
+        public void ClosingKeepsWindowTabSortAndColumns()
+        {
+            KeepingSettings(() =>
+            {
+                TopLevel top = Ui.Start("");
+                string[] grids = { "mBookGrid", "mDVDGrid", "mGameGrid" };
+                ToolStripMenuItem stable = (ToolStripMenuItem)Ui.Field(top, "stableSortToolStripMenuItem");
+                bool sort = !stable.Checked;
+                top.Location = new Point(40, 30);
+                top.Size = new Size(900, 640);
+                Ui.Find<TabControl>(top, "mTabControl").SelectedIndex = 2;
+                stable.PerformClick();
+                List<string> widths = new List<string>();
+                foreach (string name in grids)
+                {
+                    DataGridView grid = Ui.Find<MediaGrid>(top, name).grid;
+                    grid.Columns[1].Width = 150 + widths.Count;
+                    widths.Add(Widths(grid));
+                }
+                top.Close();
+                Assert.Empty(Ui.Messages);
+                Assert.True(top.IsDisposed || !top.Visible);
+                top.Dispose();
+
+                top = Ui.Start("");
+                Assert.Equal(new Point(40, 30), top.Location);
+                Assert.Equal(new Size(900, 640), top.Size);
+                Assert.Equal(2, Ui.Find<TabControl>(top, "mTabControl").SelectedIndex);
+                Assert.Equal(sort, ((ToolStripMenuItem)Ui.Field(top, "stableSortToolStripMenuItem")).Checked);
+                Assert.Equal(sort, Settings.Default.StableSort);
+                for (int i = 0; i < grids.Length; i++)
+                    Assert.Equal(widths[i], Widths(Ui.Find<MediaGrid>(top, grids[i]).grid));
+                top.Dispose();
+            });
+        }
+
+        private static string Widths(DataGridView grid)
+        {
+            List<int> cols = new List<int>();
+            foreach (DataGridViewColumn col in grid.Columns)
+                cols.Add(col.Width);
+            return string.Join(" ", cols);
+        }
+    }
+}
