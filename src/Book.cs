@@ -391,7 +391,7 @@ namespace MediaDB
 
         /// <summary>
         /// Fills only fields that are still empty here: no authors, INVALID type, the default
-        /// category, or zero pages.
+        /// category, zero pages, or no EAN.
         /// </summary>
         public override void updateMissing(Media other)
         {
@@ -409,6 +409,9 @@ namespace MediaDB
 
             if (myNumPages == 0)
                 myNumPages = tmpBook.NumPages;
+
+            if (myEAN.Length == 0)
+                myEAN = tmpBook.EAN;
         }
 
         #region Search related functions

@@ -764,12 +764,16 @@ namespace MediaDB
         /// character parse as a long. The last one is left out because an ISBN-10 check digit may
         /// be X. For example "123456789X" goes to the ISBN lookup and "Dune Messiah" goes to the
         /// title search. long.TryParse also accepts a leading sign or surrounding spaces, so such
-        /// entries of the right length count as ISBNs too.
+        /// entries of the right length count as ISBNs too. On the games tab a number of any
+        /// length is a game's ID.
         /// </summary>
         private void searchInternet(string searchText)
 			{
 			Cursor.Current = Cursors.WaitCursor;
-			if (searchText.Length == 10 || searchText.Length == 13)
+			long gameId;
+			if (mTabControl.SelectedIndex == 2 && long.TryParse(searchText, out gameId))
+				searchInternetByISBN(searchText);
+			else if (searchText.Length == 10 || searchText.Length == 13)
 				{
 				long testNum;
 				if (long.TryParse(searchText.Substring(0, searchText.Length - 1), out testNum))

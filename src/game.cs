@@ -342,6 +342,16 @@ namespace MediaDB
                 myBaseGame = otherGame.BaseGame;
             // Rank is copied without any check, even when the other game's rank is 0.
             myRank = otherGame.Rank;
+            if (myRating == 0)
+                myRating = otherGame.myRating;
+            if (myValue == 0)
+                myValue = otherGame.myValue;
+            if (myTheme.Length == 0)
+                myTheme = otherGame.myTheme;
+            if (myType.Equals("None"))
+                myType = otherGame.myType;
+            if (myDescription.Length == 0)
+                myDescription = otherGame.myDescription;
         }
 
         #region loading / dumping
