@@ -7,27 +7,6 @@ namespace MediaDB.Tests
     /// <summary>Edit > Edit Data and Delete Row, and edits and deletes made in the grids.</summary>
     public class EditDeleteTests
     {
-        /// <summary>Saves the items into a new file through the program and reopens it.</summary>
-        private static TopLevel Open(string file, params Media[] items)
-        {
-            // Grids of earlier windows that are still bound to the old lists would see our deletes.
-            Book.ourBooks = new MediaList<Book>();
-            DVD.ourDVDs = new MediaList<DVD>();
-            Game.ourGames = new MediaList<Game>();
-            TopLevel top = Ui.Start(file + ".absent");
-            foreach (Media m in items)
-            {
-                if (m is Book) Book.ourBooks.Add((Book)m);
-                else if (m is DVD) DVD.ourDVDs.Add((DVD)m);
-                else Game.ourGames.Add((Game)m);
-                Media.addedMedia(m);
-            }
-            Program.LibraryFileName = file;
-            Ui.Call(top, "onSaveColleciton");
-            top.Dispose();
-            return Ui.Start(file);
-        }
-
         private static void Edit(TopLevel top, int tab, string title, DialogResult result)
         {
             Ui.Find<TabControl>(top, "mTabControl").SelectedIndex = tab;
@@ -52,7 +31,7 @@ namespace MediaDB.Tests
         {
             string file = Ui.TempFile("edit.db");
             Book book = new Book("0000000001") { Title = "Old Book", EAN = "9780000000012" };
-            TopLevel top = Open(file, book, new DVD("D1") { Title = "Old DVD" }, new Game("77") { Title = "Old Game" });
+            TopLevel top = Ui.Saved(file, book, new DVD("D1") { Title = "Old DVD" }, new Game("77") { Title = "Old Game" });
             MediaGrid[] grids = Grids(top);
             string[] titles = { "New Book", "New DVD", "New Game" };
             for (int tab = 0; tab < 3; tab++)
@@ -90,7 +69,7 @@ namespace MediaDB.Tests
         public void EditsOfEditedOrNewItemsSaveTheLastValues()
         {
             string file = Ui.TempFile("twice.db");
-            TopLevel top = Open(file, new Book("0000000001") { Title = "Saved" });
+            TopLevel top = Ui.Saved(file, new Book("0000000001") { Title = "Saved" });
             MediaGrid books = Grids(top)[0];
             Select(books, "Saved");
             Edit(top, 0, "First", DialogResult.OK);
@@ -123,7 +102,7 @@ namespace MediaDB.Tests
         public void DeleteRowOnEachTabRemovesTheItemFromTheFile()
         {
             string file = Ui.TempFile("delete.db");
-            TopLevel top = Open(file, new Book("0000000001") { Title = "A Book" }, new Book("0000000002") { Title = "B Book" },
+            TopLevel top = Ui.Saved(file, new Book("0000000001") { Title = "A Book" }, new Book("0000000002") { Title = "B Book" },
                 new DVD("D1") { Title = "A DVD" }, new DVD("D2") { Title = "B DVD" }, new Game("1") { Title = "A Game" }, new Game("2") { Title = "B Game" });
             MediaGrid[] grids = Grids(top);
             string[] kinds = { "Book", "DVD", "Game" };
@@ -156,7 +135,7 @@ namespace MediaDB.Tests
         public void DeleteRowOfSelectedRowsAndAfterImport()
         {
             string csv = Ui.TempFile("dvds.csv");
-            TopLevel top = Open(Ui.TempFile("rows.db"), new DVD("D1") { Title = "A DVD" }, new DVD("D2") { Title = "B DVD" }, new DVD("D3") { Title = "C DVD" });
+            TopLevel top = Ui.Saved(Ui.TempFile("rows.db"), new DVD("D1") { Title = "A DVD" }, new DVD("D2") { Title = "B DVD" }, new DVD("D3") { Title = "C DVD" });
             Ui.Find<TabControl>(top, "mTabControl").SelectedIndex = 1;
             Ui.AnswerFile(csv);
             Ui.Call(top, "OnExport");
@@ -189,7 +168,7 @@ namespace MediaDB.Tests
         public void GridDeleteKeyAndCellEditAreSaved()
         {
             string file = Ui.TempFile("grid.db");
-            TopLevel top = Open(file, new Book("0000000001") { Title = "A Book" }, new Book("0000000002") { Title = "B Book" }, new Book("0000000003") { Title = "C Book" });
+            TopLevel top = Ui.Saved(file, new Book("0000000001") { Title = "A Book" }, new Book("0000000002") { Title = "B Book" }, new Book("0000000003") { Title = "C Book" });
             MediaGrid books = Grids(top)[0];
             Select(books, "B Book");
             books.grid.CurrentRow.Selected = true;

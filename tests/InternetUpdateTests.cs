@@ -22,24 +22,6 @@ namespace MediaDB.Tests
             return grid;
         }
 
-        /// <summary>A saved file holding these items, opened in a new main window.</summary>
-        private static TopLevel saved(params Media[] items)
-        {
-            string file = Ui.TempFile("update.db");
-            TopLevel top = Ui.Start("");
-            foreach (Media m in items)
-            {
-                if (m is Book) Book.ourBooks.Add((Book)m);
-                else if (m is DVD) DVD.ourDVDs.Add((DVD)m);
-                else Game.ourGames.Add((Game)m);
-                Media.addedMedia(m);
-            }
-            Program.LibraryFileName = file;
-            Ui.Call(top, "onSaveColleciton");
-            top.Dispose();
-            return Ui.Start(file);
-        }
-
         private static TopLevel reopen(TopLevel top)
         {
             Ui.Call(top, "onSaveColleciton");
@@ -76,7 +58,7 @@ namespace MediaDB.Tests
         public void UpdateBlankAndAllDataOnEachTabAreSaved()
         {
             // On each tab the first item gets its blanks filled, the second is updated whole.
-            TopLevel top = saved(
+            TopLevel top = Ui.Saved(Ui.TempFile("update.db"),
                 new Book("0976120143") { Title = "My Rivers" }, new Book("0976120275") { Title = "Old Maps", Comment = "signed" },
                 new DVD("B0007NGH01") { Title = "My Harbor" }, new DVD("B0009LNG02") { Title = "Old Night", Comment = "boxed" },
                 new Game("70101") { Title = "My Crown" }, new Game("70113") { Title = "Old Mines", Comment = "mint", Rating = 7 });

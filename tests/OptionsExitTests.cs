@@ -30,29 +30,11 @@ namespace MediaDB.Tests
             }
         }
 
-        /// <summary>Saves the books into a new file through the program and reopens it.</summary>
-        private static TopLevel Open(string file, int count)
-        {
-            // Grids of earlier windows that are still bound to the old lists would see our deletes.
-            Book.ourBooks = new MediaList<Book>();
-            TopLevel top = Ui.Start(file + ".absent");
-            for (int i = 0; i < count; i++)
-            {
-                Book b = new Book(string.Format("{0:D10}", i)) { Title = "Book " + i, Comment = new string('x', 2000) };
-                Book.ourBooks.Add(b);
-                Media.addedMedia(b);
-            }
-            Program.LibraryFileName = file;
-            Ui.Call(top, "onSaveColleciton");
-            top.Dispose();
-            return Ui.Start(file);
-        }
-
         [Fact]
         public void CompactDatabaseShrinksTheFileAndKeepsTheData()
         {
             string file = Ui.TempFile("compact.db");
-            TopLevel top = Open(file, 200);
+            TopLevel top = Ui.Saved(file, books(200));
             DataGridView grid = Ui.Find<MediaGrid>(top, "mBookGrid").grid;
             grid.CurrentCell = grid[1, 0];
             for (int i = 10; i < 200; i++)
@@ -129,7 +111,7 @@ namespace MediaDB.Tests
             KeepingSettings(() =>
             {
                 string file = Ui.TempFile("exit.db");
-                TopLevel top = Open(file, 1);
+                TopLevel top = Ui.Saved(file, books(1));
                 Ui.Answer<AddMediaDlg>(dlg => Ui.Close(dlg, DialogResult.OK));
                 Ui.Answer<BookDialog>(dlg =>
                 {
@@ -195,6 +177,14 @@ namespace MediaDB.Tests
                     Assert.Equal(widths[i], Widths(Ui.Find<MediaGrid>(top, grids[i]).grid));
                 top.Dispose();
             });
+        }
+
+        private static Media[] books(int count)
+        {
+            Media[] items = new Media[count];
+            for (int i = 0; i < count; i++)
+                items[i] = new Book(string.Format("{0:D10}", i)) { Title = "Book " + i, Comment = new string('x', 2000) };
+            return items;
         }
 
         private static string Widths(DataGridView grid)

@@ -154,6 +154,26 @@ namespace MediaDB.Tests
             return top;
         }
 
+        /// <summary>
+        /// A collection of these items saved through the program into file, opened in a new
+        /// main window.
+        /// </summary>
+        public static TopLevel Saved(string file, params Media[] items)
+        {
+            TopLevel top = Start("");
+            foreach (Media m in items)
+            {
+                if (m is Book) Book.ourBooks.Add((Book)m);
+                else if (m is DVD) DVD.ourDVDs.Add((DVD)m);
+                else Game.ourGames.Add((Game)m);
+                Media.addedMedia(m);
+            }
+            Program.LibraryFileName = file;
+            Call(top, "onSaveColleciton");
+            top.Dispose();
+            return Start(file);
+        }
+
         public static string TempFile(string name)
         {
             string dir = Path.Combine(Path.GetTempPath(), "mediadb-tests-" + Guid.NewGuid().ToString("N"));
