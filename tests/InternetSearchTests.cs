@@ -109,8 +109,16 @@ namespace MediaDB.Tests
             Assert.Equal(new[] { "More (1)", "disabled", "11" }, seen.GetRange(0, 3));
             Assert.Equal(2, DVD.ourDVDs.Count);
             Assert.Equal(sorted(seen, 3), titles(Ui.Find<MediaGrid>(top, "mDVDGrid")));
-            Assert.Equal(5, Media.ourNewMedia.Count);
-            Assert.Equal("3 book(s), 2 DVD(s), 0 Games(s).", top.StatusText);
+
+            // A DVD's number opens the DVD's dialog, as its Binding says.
+            seen.Clear();
+            type(top, 1, "0790729385");
+            ok<DVDDialog>(seen);
+            Ui.Call(top, "onSearchInternet");
+            Assert.Equal(new[] { "DVDDialog" }, seen);
+            Assert.Contains(DVD.ourDVDs, d => d.Title == "Harbor Lights");
+            Assert.Equal(6, Media.ourNewMedia.Count);
+            Assert.Equal("3 book(s), 3 DVD(s), 0 Games(s).", top.StatusText);
             Assert.True(top.Changed);
             top.Dispose();
         }
