@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Specialized;
+using System.ComponentModel;
 using System.Windows.Forms;
 
 namespace MediaDB
@@ -20,8 +21,8 @@ namespace MediaDB
 
         public MediaGrid()
         {
-            bindingSource = new BindingSource();
             myGrid = new DeleteKeyGridView();
+            bindingSource = new EditEndingBindingSource(myGrid);
             myGrid.AutoGenerateColumns = false;
             myGrid.DataSource = bindingSource;
             myGrid.Dock = DockStyle.Fill;
@@ -30,6 +31,7 @@ namespace MediaDB
             myGrid.AutoSizeRowsMode = DataGridViewAutoSizeRowsMode.AllCells;
             myGrid.DefaultCellStyle.WrapMode = DataGridViewTriState.True;
             myGrid.DoubleClick += new EventHandler(onGridDoubleClick);
+            myGrid.MouseDown += new MouseEventHandler(onGridMouseDown);
             myGrid.CellValueChanged += new DataGridViewCellEventHandler(onCellValueChanged);
             myGrid.UserDeletingRow += new DataGridViewRowCancelEventHandler(onUserDeletingRow);
             myGrid.UserDeletedRow += new DataGridViewRowEventHandler(onUserDeletedRow);
@@ -97,6 +99,41 @@ namespace MediaDB
                 }
                 return true;
             }
+        }
+
+        /// <summary>
+        /// Ends a cell's edit before the grid hears of a change to the list. Mono's grid keeps the
+        /// edit open on a row that the change removes or moves, and then fails; the change
+        /// replaces what was typed, as Edit Data, Delete Row and New Item replace the rows.
+        /// </summary>
+        private class EditEndingBindingSource : BindingSource
+        {
+            private DataGridView myGrid;
+
+            public EditEndingBindingSource(DataGridView grid)
+            {
+                myGrid = grid;
+            }
+
+            protected override void OnListChanged(ListChangedEventArgs e)
+            {
+                // The base constructor already reports a change, before myGrid is set.
+                if (myGrid != null)
+                    myGrid.CancelEdit();
+                base.OnListChanged(e);
+            }
+        }
+
+        /// <summary>
+        /// A click on a row's header makes that row the current one, as on Windows, since Edit
+        /// Data edits the current row: Mono's grid only selects it. A click with Ctrl or Shift is
+        /// left alone, since moving the current row clears the rows selected before.
+        /// </summary>
+        private void onGridMouseDown(object sender, MouseEventArgs e)
+        {
+            DataGridView.HitTestInfo hit = myGrid.HitTest(e.X, e.Y);
+            if (hit.Type == DataGridViewHitTestType.RowHeader && ModifierKeys == Keys.None)
+                bindingSource.Position = hit.RowIndex;
         }
 
         private void onGridDoubleClick(object sender, EventArgs e)

@@ -192,6 +192,59 @@ namespace MediaDB.Tests
             top.Dispose();
         }
 
+        [Fact]
+        public void EditDataEditsTheRowSelectedByItsHeader()
+        {
+            TopLevel top = Ui.Saved(Ui.TempFile("header.db"), new Book("2222222222") { Title = "A Book" }, new Book("3333333333") { Title = "B Book" });
+            DataGridView grid = Grids(top)[0].grid;
+            System.Drawing.Rectangle header = grid.GetCellDisplayRectangle(-1, 1, false);
+            typeof(Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Left, 1, header.X + 5, header.Y + 5, 0) });
+            Assert.True(grid.Rows[1].Selected);
+            Edit(top, 0, "Edited", DialogResult.OK);
+            Assert.Equal(new[] { "A Book", "Edited" }, Titles());
+            top.Dispose();
+        }
+
+        /// <summary>
+        /// Edit Data, Delete Row and New Item do their work while a cell of the last row is in edit
+        /// mode, on a tab with several rows and on one with a single row.
+        /// </summary>
+        [Fact]
+        public void ActionsWorkWhileACellIsInEditMode()
+        {
+            TopLevel top = Ui.Saved(Ui.TempFile("editing.db"), new Book("2222222222") { Title = "A Book" }, new Book("3333333333") { Title = "B Book" }, new Game("5") { Title = "A Game" });
+            MediaGrid[] grids = Grids(top);
+            System.Action<int> editCell = tab =>
+            {
+                Ui.Find<TabControl>(top, "mTabControl").SelectedIndex = tab;
+                grids[tab].grid.CurrentCell = grids[tab].grid[1, grids[tab].bindingSource.Count - 1];
+                Assert.True(grids[tab].grid.BeginEdit(true));
+            };
+            editCell(2);
+            Edit(top, 2, "Edited Game", DialogResult.OK);
+            Assert.Equal("Edited Game", Assert.Single(Game.ourGames).Title);
+            editCell(0);
+            Edit(top, 0, "Edited Book", DialogResult.OK);
+            Assert.Equal(new[] { "A Book", "Edited Book" }, Titles());
+            editCell(0);
+            Ui.Call(top, "OnDeleteMedia");
+            Assert.Equal(new[] { "A Book" }, Titles());
+            editCell(0);
+            Ui.Answer<AddMediaDlg>(dlg => Ui.Close(dlg, DialogResult.OK));
+            Ui.Answer<BookDialog>(dlg =>
+            {
+                Ui.Find<TextBox>(dlg, "mTitleBox").Text = "New Book";
+                Ui.Find<Button>(dlg, "mOkBtn").PerformClick();
+            });
+            top.OnNewMedia(top, System.EventArgs.Empty);
+            Assert.Equal(new[] { "A Book", "New Book" }, Titles());
+            Assert.Equal(2, grids[0].bindingSource.Count);
+            Assert.False(grids[0].grid.IsCurrentCellInEditMode);
+            Assert.Empty(Ui.Messages);
+            top.Dispose();
+        }
+
         private static void Select(MediaGrid grid, string title)
         {
             for (int i = 0; i < grid.bindingSource.Count; i++)
