@@ -1523,7 +1523,16 @@ namespace MediaDB
 					navigator.StartInfo.FileName = "http://www.amazon.com";
 				}
 
-			navigator.Start();
+			try
+				{
+				navigator.Start();
+				}
+			catch (System.ComponentModel.Win32Exception)
+				{
+				// Mono's shell start runs no browser for an address; xdg-open, the desktop's
+				// opener, does.
+				Process.Start("xdg-open", navigator.StartInfo.FileName);
+				}
 			}
 
 		/// <summary>

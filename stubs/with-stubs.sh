@@ -1,6 +1,7 @@
 #!/usr/bin/env bash
 # Runs a command with webstub.py, the stand-in for Amazon's Product Advertising service and
-# BoardGameGeek's XML API used when running and testing MediaDB, as its web proxy.
+# BoardGameGeek's XML API used when running and testing MediaDB, as its web proxy, and with
+# stubs/xdg-open, the stand-in browser, first on PATH.
 # Usage: bash stubs/with-stubs.sh CMD ARGS...   (CMD's exit code is passed through)
 # Env: MEDIADB_STUB_PORT first port to try (default 8642; the next free one up to +20 is taken
 # and exported), MEDIADB_STUB_LOG server log file (default /dev/null).
@@ -41,4 +42,5 @@ answers "$port" || { echo "with-stubs: server not answering on port $port" >&2; 
 export MEDIADB_STUB_PORT=$port http_proxy=http://127.0.0.1:$port
 export HTTP_PROXY=$http_proxy https_proxy=$http_proxy HTTPS_PROXY=$http_proxy
 export no_proxy=localhost,127.0.0.1 NO_PROXY=localhost,127.0.0.1
+export PATH=$here:$PATH
 "$@"

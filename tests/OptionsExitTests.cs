@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.Drawing;
 using System.IO;
+using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 using Settings = MediaDB.Properties.Settings;
@@ -82,6 +84,30 @@ namespace MediaDB.Tests
                 Assert.Equal("Search BoardGameGeek.com", button.Text);
                 tabs.SelectedIndex = 1;
                 Assert.Equal("Search Amazon.co.uk", button.Text);
+                top.Dispose();
+            });
+        }
+
+        /// <summary>The Visit link hands its address to the browser stand-in that with-stubs.sh puts on PATH.</summary>
+        [Fact]
+        public void VisitLinkOpensTheSiteWithTheAssociateId()
+        {
+            KeepingSettings(() =>
+            {
+                string log = Ui.TempFile("browser.log");
+                Environment.SetEnvironmentVariable("MEDIADB_BROWSER_LOG", log);
+                TopLevel top = Ui.Start("");
+                foreach (string id in new[] { "", "mytag-20" })
+                {
+                    Settings.Default.AssociateID = id;
+                    Ui.Call(top, "mInetLinkLabel_Click");
+                }
+                Ui.Find<TabControl>(top, "mTabControl").SelectedIndex = 2;
+                Ui.Call(top, "mInetLinkLabel_Click");
+                string[] expected = { "http://www.amazon.com", "http://www.amazon.com/ref=br_ss_null/mytag-20", "http://www.boardgamegeek.com" };
+                for (int i = 0; i < 50 && (!File.Exists(log) || File.ReadAllLines(log).Length < 3); i++)
+                    Thread.Sleep(100);
+                Assert.Equal(expected, File.ReadAllLines(log).OrderBy(l => l).ToArray());
                 top.Dispose();
             });
         }
