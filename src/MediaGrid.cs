@@ -99,6 +99,18 @@ namespace MediaDB
                 }
                 return true;
             }
+
+            /// <summary>
+            /// Binds the grid again where its column is not bound, so that the sort orders the list,
+            /// as on Windows. Mono marks the columns bound only when the grid binds, which a grid on
+            /// a tab not yet shown has not done since its list was set: it then sorts no list.
+            /// </summary>
+            public override void Sort(DataGridViewColumn column, ListSortDirection direction)
+            {
+                if (!column.IsDataBound)
+                    OnBindingContextChanged(EventArgs.Empty);
+                base.Sort(column, direction);
+            }
         }
 
         /// <summary>

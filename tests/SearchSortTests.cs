@@ -54,6 +54,23 @@ namespace MediaDB.Tests
         }
 
         [Fact]
+        public void OpeningACollectionSortsEveryTabByTitle()
+        {
+            Book b = new Book("1"), a = new Book("2");
+            DVD z = new DVD("B1"), y = new DVD("B2");
+            Game castle = new Game("1"), empire = new Game("2"), dragon = new Game("3");
+            b.Title = "B"; a.Title = "A"; z.Title = "Z"; y.Title = "Y";
+            castle.Title = "Castle"; empire.Title = "Empire"; dragon.Title = "Dragon";
+            string file = Ui.TempFile("order.mdb");
+            Ui.Saved(file, b, a, z, y, castle, empire, dragon).Dispose();
+            TopLevel top = new TopLevel();
+            Assert.Equal(new[] { "A", "B" }, titles(Ui.Find<MediaGrid>(top, "mBookGrid")));
+            Assert.Equal(new[] { "Y", "Z" }, titles(Ui.Find<MediaGrid>(top, "mDVDGrid")));
+            Assert.Equal(new[] { "Castle", "Dragon", "Empire" }, titles(Ui.Find<MediaGrid>(top, "mGameGrid")));
+            top.Dispose();
+        }
+
+        [Fact]
         public void HeaderSortIsStableOnlyWithStableSort()
         {
             bool stable = Properties.Settings.Default.StableSort;
