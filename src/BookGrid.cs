@@ -39,17 +39,22 @@ namespace MediaDB
             BookDialog dlg = new BookDialog(original);
             if (dlg.ShowDialog() == DialogResult.OK)
             {
+                Book edited = (Book)this.bindingSource.Current;
                 Int32 index = this.bindingSource.IndexOf(this.bindingSource.Current);
                 this.bindingSource.RemoveCurrent();
                 this.bindingSource.Insert(index, original);
                 if (localEdit)
                 {
                     Media.changedMedia(original);
-                    Book.ourBooks.Remove((Book)Media.getMediaByISBN(original.isbnNum));
+                    // A changed ISBN leaves the stored row under the old one, so it is deleted.
+                    if (edited.isbnNum != original.isbnNum)
+                        Media.deletedMedia(edited);
+                    Book.ourBooks.Remove(edited);
                     Book.ourBooks.Add(original);
                     TopLevel.ourTopLevel.Changed = true;
                 }
             }
+            dlg.Dispose();
         }
     }
 }

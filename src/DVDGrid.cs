@@ -39,17 +39,22 @@ namespace MediaDB
             DVDDialog dlg = new DVDDialog(original);
             if (dlg.ShowDialog() == DialogResult.OK)
             {
+                DVD edited = (DVD)this.bindingSource.Current;
                 Int32 index = this.bindingSource.IndexOf(this.bindingSource.Current);
                 this.bindingSource.RemoveCurrent();
                 this.bindingSource.Insert(index, original);
                 if (localEdit)
                 {
                     Media.changedMedia(original);
-                    DVD.ourDVDs.Remove((DVD)Media.getMediaByISBN(original.isbnNum));
+                    // A changed ISBN leaves the stored row under the old one, so it is deleted.
+                    if (edited.isbnNum != original.isbnNum)
+                        Media.deletedMedia(edited);
+                    DVD.ourDVDs.Remove(edited);
                     DVD.ourDVDs.Add(original);
                     TopLevel.ourTopLevel.Changed = true;
                 }
             }
+            dlg.Dispose();
         }
     }
 }

@@ -64,18 +64,23 @@ namespace MediaDB
             {
                 // Read the index before RemoveCurrent, because Current moves once the item is
                 // removed.
+                Game edited = (Game)this.bindingSource.Current;
                 Int32 index = this.bindingSource.IndexOf(this.bindingSource.Current);
                 this.bindingSource.RemoveCurrent();
                 this.bindingSource.Insert(index, original);
 				if (localEdit) {
 					Media.changedMedia(original) ;
-					// Drop the stored game with the same ISBN before adding the edited copy, so
+					// A changed ID leaves the stored row under the old one, so it is deleted.
+					if (edited.isbnNum != original.isbnNum)
+						Media.deletedMedia(edited) ;
+					// Drop the stored game that was edited before adding the edited copy, so
 					// the list keeps one entry per ISBN.
-					Game.ourGames.Remove((Game)(object)Media.getMediaByISBN(original.isbnNum)) ;
+					Game.ourGames.Remove(edited) ;
 					Game.ourGames.Add(original) ;
 					TopLevel.ourTopLevel.Changed = true ;
 				}
             }
+            GD.Dispose();
         }
     }
 }

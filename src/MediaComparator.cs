@@ -39,7 +39,8 @@ namespace MediaDB {
                 c = xi - yi;
             }
             else {
-                c = ((IComparable)(this.myPropInfo.GetValue(x, null))).CompareTo(this.myPropInfo.GetValue(y, null));
+                // Comparer orders a null value before any other instead of failing on it.
+                c = Comparer.Default.Compare(this.myPropInfo.GetValue(x, null), this.myPropInfo.GetValue(y, null));
             }
             if ((this.mySortDirection == ListSortDirection.Ascending)) {
                 return c;

@@ -32,6 +32,31 @@ namespace MediaDB
             // Sorts this list in place; the comparator decides order from the chosen property and
             // direction.
             sorter.Sort(this);
+            // The sort is recorded, so a bound grid knows that a second sort on the column is
+            // descending, and told as a reset of the list.
+            mySortProperty = prop;
+            mySortDirection = direction;
+            myIsSorted = true;
+            OnListChanged(new ListChangedEventArgs(ListChangedType.Reset, -1));
+        }
+
+        private bool myIsSorted;
+        private PropertyDescriptor mySortProperty;
+        private ListSortDirection mySortDirection;
+
+        protected override bool IsSortedCore
+        {
+            get { return myIsSorted; }
+        }
+
+        protected override PropertyDescriptor SortPropertyCore
+        {
+            get { return mySortProperty; }
+        }
+
+        protected override ListSortDirection SortDirectionCore
+        {
+            get { return mySortDirection; }
         }
 
         protected override bool SupportsSortingCore

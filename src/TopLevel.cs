@@ -251,12 +251,15 @@ namespace MediaDB
 
 		private void OnNewCollection(object sender, EventArgs e)
 			{
-			// The dialog offers Yes or No only, and both lead to the collection being cleared.
+			// The dialog offers Yes or No only, and both lead to the collection being cleared,
+			// unless a Save As for Yes was cancelled.
 			if (Changed && MessageBox.Show("Save Changes?",
 											"Save Changes",
 											MessageBoxButtons.YesNo) == DialogResult.Yes)
 				{
 				onSaveColleciton(sender, e);
+				if (Changed)
+					return;
 				}
 
 			Program.LibraryFileName = "";
@@ -289,6 +292,9 @@ namespace MediaDB
 				if (result == DialogResult.Yes)
 					onSaveColleciton(sender, e);
 				else if (result == DialogResult.Cancel)
+					return;
+				// So does Yes when its Save As was cancelled, as it saved nothing.
+				if (result == DialogResult.Yes && Changed)
 					return;
 				}
 
@@ -460,10 +466,10 @@ namespace MediaDB
 			if (mTabControl.SelectedIndex == 0) // Deleting a book
                 {
 				// This handles deleting by clicking on the left border.
-				if (mBookGrid.grid.SelectedRows.Count == 0)
+				if (mBookGrid.grid.SelectedRows.Count == 0 && mBookGrid.grid.CurrentRow != null)
 					{
 					// The current row index is the binding-source index because the grid is bound.
-					// It needs a current row, and CurrentRow is null in an empty grid.
+					// An empty grid has no current row, and nothing is deleted.
 					int index = mBookGrid.grid.CurrentRow.Index;
                     // The item is read from BookData before RemoveAt, because afterwards the index
                     // points at the next item.
@@ -492,7 +498,7 @@ namespace MediaDB
 			else if (mTabControl.SelectedIndex == 1) // Deleting a DVD
                 {
 				// This handles deleting by clicking on the left border.
-				if (mDVDGrid.grid.SelectedRows.Count == 0)
+				if (mDVDGrid.grid.SelectedRows.Count == 0 && mDVDGrid.grid.CurrentRow != null)
 					{
 					int index = mDVDGrid.grid.CurrentRow.Index;
                     Media.deletedMedia((DVD)DVDData[index]);
@@ -517,7 +523,7 @@ namespace MediaDB
 				}
 			else if (mTabControl.SelectedIndex == 2) // Deleting a Game
 				{
-				if (mGameGrid.grid.SelectedRows.Count == 0)
+				if (mGameGrid.grid.SelectedRows.Count == 0 && mGameGrid.grid.CurrentRow != null)
 					{
 					int index = mGameGrid.grid.CurrentRow.Index;
                     Media.deletedMedia((Game)GameData[index]);
@@ -1079,8 +1085,6 @@ namespace MediaDB
 
 			if (saveFileDialog.ShowDialog() == DialogResult.OK)
 				{
-				Program.LibraryFileName = saveFileDialog.FileName;
-				
 				// Erase the old file because for the SQLite database we will
 				// simply append new rows and it will appear that we saved 
 				// a new file, but the same will be in the old file since
@@ -1096,6 +1100,7 @@ namespace MediaDB
 					MessageBox.Show("Couldn't write to file: " + saveFileDialog.FileName);
 					return;
 					}
+				Program.LibraryFileName = saveFileDialog.FileName;
 
 				// Forget the pending changes before the lists are written anew.
 				Media.clearChanges();
@@ -1129,10 +1134,15 @@ namespace MediaDB
 					onSaveColleciton(sender, e);
 				else if (result == DialogResult.Cancel)
 					e.Cancel = true;
+				// A Save As for Yes that was cancelled saved nothing, so the window stays.
+				if (result == DialogResult.Yes && Changed)
+					e.Cancel = true;
 				}
 
-			MediaDB.Properties.Settings.Default.TopLevelSize = Size;
-			MediaDB.Properties.Settings.Default.TopLevelPos = Location;
+			// A minimized or maximized window is stored with its normal place and size.
+			Rectangle bounds = WindowState == FormWindowState.Normal ? Bounds : RestoreBounds;
+			MediaDB.Properties.Settings.Default.TopLevelSize = bounds.Size;
+			MediaDB.Properties.Settings.Default.TopLevelPos = bounds.Location;
 			MediaDB.Properties.Settings.Default.Save();
 			}
 		private void OnExit(object sender, EventArgs e)
@@ -1245,6 +1255,7 @@ namespace MediaDB
 			// VACUUM rebuilds the database file to reclaim the space left by deleted rows.
 			pragma.CommandText = "VACUUM";
 			pragma.ExecuteNonQuery();
+			conn.Close();
 			}
 
 		private void onPrint(object sender, System.EventArgs e)

@@ -62,6 +62,36 @@ namespace MediaDB.Tests
         }
 
         /// <summary>
+        /// An edit that changes the ISBN or ID replaces the item, in the lists and in the file.
+        /// </summary>
+        [Fact]
+        public void EditDataThatChangesTheIdReplacesTheItem()
+        {
+            string file = Ui.TempFile("id.db");
+            TopLevel top = Ui.Saved(file, new Book("0000000001") { Title = "Book" }, new DVD("D1") { Title = "DVD" }, new Game("77") { Title = "Game" });
+            string[] boxes = { "mIsbnBox", "mIsbnBox", "mIdBox" }, ids = { "0000000002", "D2", "78" };
+            for (int tab = 0; tab < 3; tab++)
+            {
+                int box = tab;
+                Ui.Find<TabControl>(top, "mTabControl").SelectedIndex = tab;
+                Ui.Answer<Form>(dlg =>
+                {
+                    Ui.Find<TextBox>(dlg, boxes[box]).Text = ids[box];
+                    Ui.Find<Button>(dlg, "mOkBtn").PerformClick();
+                });
+                Ui.Call(top, "OnEditMedia");
+            }
+            for (int saved = 0; saved < 2; saved++)
+            {
+                Assert.Equal(ids, new[] { Assert.Single(Book.ourBooks).isbnNum, Assert.Single(DVD.ourDVDs).isbnNum, Assert.Single(Game.ourGames).isbnNum });
+                Ui.Call(top, "onSaveColleciton");
+                top.Dispose();
+                top = Ui.Start(file);
+            }
+            top.Dispose();
+        }
+
+        /// <summary>
         /// The save writes what the change lists hold: an item edited twice, or added and then
         /// edited, is saved with its last values, and one added, edited and deleted stays gone.
         /// </summary>
@@ -124,6 +154,19 @@ namespace MediaDB.Tests
                 top.Dispose();
                 top = Ui.Start(file);
             }
+            top.Dispose();
+        }
+
+        [Fact]
+        public void DeleteRowInAnEmptyGridDoesNothing()
+        {
+            TopLevel top = Ui.Start("");
+            for (int tab = 0; tab < 3; tab++)
+            {
+                Ui.Find<TabControl>(top, "mTabControl").SelectedIndex = tab;
+                Ui.Call(top, "OnDeleteMedia");
+            }
+            Assert.False(top.Changed);
             top.Dispose();
         }
 

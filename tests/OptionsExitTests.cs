@@ -130,14 +130,32 @@ namespace MediaDB.Tests
             top.Dispose();
         }
 
-        /// <summary>Exit with changes asks to save: Cancel keeps the window, Yes saves and closes.</summary>
+        /// <summary>
+        /// Exit with changes asks to save: Cancel keeps the window, Yes saves and closes. Yes with
+        /// the Save As of a new collection cancelled saves nothing, so New and Exit keep it.
+        /// </summary>
         [Fact]
         public void ExitWithChangesAsksToSave()
         {
             KeepingSettings(() =>
             {
+                TopLevel top = Ui.Start("");
+                Book.ourBooks.Add((Book)books(1)[0]);
+                Media.addedMedia(Book.ourBooks[0]);
+                top.Changed = true;
+                foreach (string command in new[] { "OnNewCollection", "OnExit" })
+                {
+                    Ui.AnswerMessage(DialogResult.Yes);
+                    Ui.CancelFile();
+                    Ui.Call(top, command);
+                    Assert.True(top.Visible);
+                    Assert.Single(Book.ourBooks);
+                }
+                top.Changed = false;
+                top.Dispose();
+
                 string file = Ui.TempFile("exit.db");
-                TopLevel top = Ui.Saved(file, books(1));
+                top = Ui.Saved(file, books(1));
                 Ui.Answer<AddMediaDlg>(dlg => Ui.Close(dlg, DialogResult.OK));
                 Ui.Answer<BookDialog>(dlg =>
                 {

@@ -89,6 +89,9 @@ namespace MediaDB.Tests
 
             Properties.Settings.Default.StableSort = false;
             grid.Sort(grid.Columns[1], ListSortDirection.Descending);
+            BindingSource list = Ui.Find<MediaGrid>(top, "mBookGrid").bindingSource;
+            Assert.True(list.IsSorted);
+            Assert.Equal(ListSortDirection.Descending, list.SortDirection);
             List<string> sorted = titles(Ui.Find<MediaGrid>(top, "mBookGrid"));
             Assert.Equal("Same", sorted[0]);
             Assert.Equal("Other 0", sorted[11]);

@@ -58,6 +58,12 @@ namespace MediaDB.Tests
             });
         }
 
+        /// <summary>Cancels the next open or save file dialog.</summary>
+        public static void CancelFile()
+        {
+            enqueue(typeof(CommonDialog).GetNestedType("DialogForm", BindingFlags.NonPublic), f => f.DialogResult = DialogResult.Cancel);
+        }
+
         private static void enqueue(Type type, Action<Form> act)
         {
             ourAnswers.Enqueue(new KeyValuePair<Type, Action<Form>>(type, act));
