@@ -31,21 +31,22 @@ namespace MediaDB
 		private static string PercentEncodeRfc3986(string str)
 		{
 			str = HttpUtility.UrlEncode(str, System.Text.Encoding.UTF8);
-			// HttpUtility.UrlEncode leaves ' ( ) * ! unescaped and escapes ~, so these are
-			// rewritten to match RFC 3986; the signature is computed over this exact text and the
-			// service must rebuild the same string.
-			str = str.Replace("'", "%27").Replace("(", "%28").Replace(")", "%29").Replace("*", "%2A").Replace("!", "%21").Replace("%7e", "~");
+			// HttpUtility.UrlEncode leaves ' ( ) * ! unescaped, escapes ~ and writes a space as +, so
+			// these are rewritten to match RFC 3986; the signature is computed over this exact text
+			// and the service must rebuild the same string.
+			str = str.Replace("'", "%27").Replace("(", "%28").Replace(")", "%29").Replace("*", "%2A").Replace("!", "%21").Replace("%7e", "~").Replace("+", "%20");
 
 			StringBuilder sbuilder = new StringBuilder(str);
 
-			// UrlEncode emits lowercase hex such as %2f; the service expects %2F. Only a second
-			// hex digit that is a letter after a decimal first digit is raised here, so %2f
-			// becomes %2F.
+			// UrlEncode emits lowercase hex such as %2f or %c3%a9; the service expects %2F and
+			// %C3%A9, so both hex digits after each % are raised.
 			for (int i = 0; i < sbuilder.Length; i++)
 			{
 				if (sbuilder[i] == '%')
-					if (Char.IsDigit(sbuilder[i + 1]) && Char.IsLetter(sbuilder[i + 2]))
-						sbuilder[i + 2] = Char.ToUpper(sbuilder[i + 2]);
+				{
+					sbuilder[i + 1] = Char.ToUpper(sbuilder[i + 1]);
+					sbuilder[i + 2] = Char.ToUpper(sbuilder[i + 2]);
+				}
 			}
 
 			return sbuilder.ToString();
@@ -65,8 +66,8 @@ namespace MediaDB
 
 			DateTime now = DateTime.UtcNow;
 			// UTC with a literal Z; a local time here would make the timestamp disagree with its Z
-			// suffix.
-			sortedRequest["Timestamp"] = now.ToString("yyyy-MM-ddTHH:mm:ssZ");
+			// suffix. The invariant culture keeps ':' as the time separator and the Gregorian year.
+			sortedRequest["Timestamp"] = now.ToString("yyyy-MM-ddTHH:mm:ssZ", System.Globalization.CultureInfo.InvariantCulture);
 
 			string paramStr = null;
 
@@ -145,6 +146,7 @@ namespace MediaDB
 
 			System.IO.StreamReader reader = new System.IO.StreamReader(theStream);
 			string xmlData = reader.ReadToEnd();
+			reader.Close();
 
 			XmlDocument xmlDoc = new XmlDocument();
 			xmlDoc.LoadXml(xmlData);
@@ -181,8 +183,8 @@ namespace MediaDB
 			request["Service"] = "AWSECommerceService";
 			request["Version"] = ourAWSVersion;
 			request["Operation"] = "ItemSearch";
-			// Sign encodes the value again, so the title is double-encoded in the final URL.
-			request["Title"] = HttpUtility.UrlEncode(title);
+			// Sign encodes every value, so the title goes in as typed.
+			request["Title"] = title;
 			request["ResponseGroup"] = "Small,Images,ItemAttributes";
 			request["SearchIndex"] = "Books";
 			request["ItemPage"] = pageNum.ToString();
@@ -194,6 +196,7 @@ namespace MediaDB
 
 			System.IO.StreamReader reader = new System.IO.StreamReader(theStream);
 			string xmlData = reader.ReadToEnd();
+			reader.Close();
 
 			XmlDocument xmlDoc = new XmlDocument();
 			xmlDoc.LoadXml(xmlData);
@@ -288,7 +291,7 @@ namespace MediaDB
       request["Service"] = "AWSECommerceService";
       request["Version"] = ourAWSVersion;
       request["Operation"] = "ItemSearch";
-      request["Title"] = HttpUtility.UrlEncode(title);
+      request["Title"] = title;
       request["ResponseGroup"] = "Small,Images,ItemAttributes";
       request["SearchIndex"] = "DVD";
       request["ItemPage"] = pageNum.ToString();
@@ -298,6 +301,7 @@ namespace MediaDB
       System.IO.Stream theStream = wc.OpenRead(url);
       System.IO.StreamReader reader = new System.IO.StreamReader(theStream);
       string xmlData = reader.ReadToEnd();
+      reader.Close();
 
       XmlDocument xmlDoc = new XmlDocument();
       xmlDoc.LoadXml(xmlData);
@@ -307,9 +311,9 @@ namespace MediaDB
       {
         XmlElement itemsElement = xmlDoc.DocumentElement;
         XmlElement theNode = (XmlElement)itemsElement.GetElementsByTagName("Items")[0];
-        // With no TotalPages element the empty string fails to parse and totalPages becomes 0,
-        // which the caller cannot tell apart from failure.
-        int.TryParse(getChildValue("TotalPages", theNode), out totalPages);
+        // With no TotalPages element the empty string fails to parse, and the page count is 1.
+        if (!int.TryParse(getChildValue("TotalPages", theNode), out totalPages))
+          totalPages = 1;
         XmlNodeList theItemList = theNode.GetElementsByTagName("Item");
         foreach (XmlNode theItem in theItemList)
         {

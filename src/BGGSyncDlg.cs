@@ -102,8 +102,9 @@ namespace MediaDB {
 
         /// <summary>
         /// Result contract from DoWork: a string is an error message, a bool means success and
-        /// whether local games changed. Cancelled is tested first because reading Result of a
-        /// cancelled run throws.
+        /// whether local games changed. Cancelled and Error are tested first because reading
+        /// Result of a cancelled or failed run throws; an exception in DoWork is reported like an
+        /// error message.
         /// </summary>
         private void worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e) {
             myWorking = false;
@@ -116,17 +117,18 @@ namespace MediaDB {
                 mStatusText.Text = "Canceled";
                 return;
             }
-            else if (e.Result != null && e.Result is string) {
+            else if (e.Error != null || (e.Result != null && e.Result is string)) {
                 // something went wrong, report the error.
+                string error = e.Error != null ? e.Error.Message : (string)e.Result;
                 MessageBox.Show (
-                    (string)e.Result, 
+                    error, 
                     "Error syncing with BoardGameGeek", 
                     MessageBoxButtons.OK, 
                     MessageBoxIcon.Error);
                 mGoBtn.Enabled = true;
                 mCancelBtn.Enabled = true;
                 mProgressBar.Value = 0;
-                mStatusText.Text = (string)e.Result;
+                mStatusText.Text = error;
             }
             else if (e.Result is bool) {
                 //everything completed successfully.
@@ -210,11 +212,12 @@ namespace MediaDB {
                     //
                     int current = 0;
                     // Keyed by the numeric id parsed from isbnNum. Games whose id is not an
-                    // integer are skipped, and two games with the same id make Add throw.
+                    // integer are skipped, and of two games with the same id only the first,
+                    // the one found by that id, is kept.
                     Dictionary<int, Game> list = new Dictionary<int, Game>();
                     foreach (Game g in Game.ourGames) {
                         int isbn = 0;
-                        if (Int32.TryParse(g.isbnNum, out isbn)) {
+                        if (Int32.TryParse(g.isbnNum, out isbn) && !list.ContainsKey(isbn)) {
                             list.Add(isbn, g);
                         }
                     }
@@ -261,6 +264,9 @@ namespace MediaDB {
                             // entries are neither added nor rated here.
                             if (bggGame.owned == 1) {
                                 localGame = BoardGameGeekIF.findGame(bggGame.id.ToString());
+                                // A game the site can't return (findGame has shown why) is
+                                // not added.
+                                if (localGame == null) continue;
                                 localGame.Rating = bggGame.rating;
                                 Game.ourGames.Add(localGame);
                                 Media.addedMedia(localGame);

@@ -38,7 +38,7 @@ namespace MediaDB
                 return null;
             }
             //BGG requires a stats=1 parameter in the url to get info like number of users that have rated a game (needed for a rating system)
-            string url = ourBaseURL + "/boardgame/" + isbnNum + "&stats=1";
+            string url = ourBaseURL + "/boardgame/" + isbnNum + "?stats=1";
             XmlDocument doc = new XmlDocument();
             try
             {
@@ -48,6 +48,7 @@ namespace MediaDB
                 Stream respStream = response.GetResponseStream();
                 StreamReader sr = new StreamReader(respStream);
                 string responseString = sr.ReadToEnd();
+                sr.Close();
                 doc.LoadXml(responseString);
             }
             catch (Exception e)
@@ -200,8 +201,7 @@ namespace MediaDB
         /// <returns>returns 0 if there are no results</returns>
         public static int findGames(string title, int pageNum, MediaList<Game> results)
         {
-            // The title is put into the query string without URL encoding.
-            string url = ourBaseURL + "search?search=" + title;
+            string url = ourBaseURL + "search?search=" + HttpUtility.UrlEncode(title);
             XmlDocument doc = new XmlDocument();
             try
             {
@@ -211,6 +211,7 @@ namespace MediaDB
                 Stream respStream = response.GetResponseStream();
                 StreamReader sr = new StreamReader(respStream);
                 string responseString = sr.ReadToEnd();
+                sr.Close();
                 doc.LoadXml(responseString);
             }
             catch (Exception e)
@@ -240,7 +241,7 @@ namespace MediaDB
                     ourFoundGames = new List<string>();
                     List<string> titleWords = Media.getWords(title.ToUpper());
                     List<string> perfectMatches = new List<string>();
-                    Dictionary<int, List<string>> imperfectMatches = new Dictionary<int, List<string>>();
+                    SortedDictionary<int, List<string>> imperfectMatches = new SortedDictionary<int, List<string>>();
                     foreach (XmlNode node in games)
                     {
                         XmlElement gameNode = (XmlElement)node;
@@ -274,9 +275,8 @@ namespace MediaDB
                         }
                         imperfectMatches[simValue].Add(id);
                     }
-                    // Buckets are prepended in whatever order the Dictionary enumerates its keys,
-                    // so the final order among similarity scores follows that enumeration, not the
-                    // score value; a bucket only lands ahead of the buckets enumerated before it.
+                    // Buckets are enumerated from the lowest score up and each is prepended, so the
+                    // highest similarity scores end up first.
                     foreach (int simValue in imperfectMatches.Keys)
                     {
                         ourFoundGames.InsertRange(0, imperfectMatches[simValue]);
@@ -322,6 +322,7 @@ namespace MediaDB
                 WebClient webClient = new WebClient();
                 StreamReader sr = new StreamReader(webClient.OpenRead(url));
                 string str = sr.ReadToEnd();
+                sr.Close();
                 doc.LoadXml(str);
             }
             catch (Exception e)
@@ -353,7 +354,7 @@ namespace MediaDB
                     if (statsNodes != null && statsNodes.Count > 0)
                     {
                         XmlElement statsElm = (XmlElement)statsNodes[0];
-                        double.TryParse(statsElm.GetAttribute("rating"), out game.rating);
+                        double.TryParse(statsElm.GetAttribute("rating"), System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out game.rating);
                     }
                     XmlNodeList statusNodes = gameElm.GetElementsByTagName("status");
                     if (statusNodes != null && statusNodes.Count > 0)
@@ -416,8 +417,7 @@ namespace MediaDB
                 StreamWriter writer = new StreamWriter(request.GetRequestStream());
                 writer.Write(postData);
                 writer.Close();
-                // The response is never closed, unlike in the collection calls below.
-                request.GetResponse();
+                request.GetResponse().Close();
             }
             catch (Exception e)
             {
@@ -473,12 +473,12 @@ namespace MediaDB
         {
             try
             {
-                // The rating is formatted with the current culture, so in some locales the decimal
-                // separator is a comma. The request also relies on collectionID, which stays 0
-                // unless lookupCollection filled it in.
+                // The rating is formatted with the invariant culture, so the decimal separator is
+                // always a point. The request also relies on collectionID, which stays 0 unless
+                // lookupCollection filled it in.
                 string postData = "ajax=1&action=savedata&collid="+game.collectionID+
                     "&fieldname=rating&objectid="+game.id+
-                    "&objecttype=boardgame&rating="+game.rating;
+                    "&objecttype=boardgame&rating="+game.rating.ToString(System.Globalization.CultureInfo.InvariantCulture);
                 HttpWebRequest request =
                     (HttpWebRequest)WebRequest.Create("https://www.boardgamegeek.com/geekcollection.php");
                 request.Method = "POST";

@@ -4,13 +4,13 @@ used when running and testing MediaDB. It is the program's web proxy (http_proxy
 see with-stubs.sh): http comes as absolute-form requests, https as CONNECT and is
 answered inside TLS. Replies come from the data file; collection changes made
 after a login are kept in memory."""
-import argparse, json, os, re, secrets, socketserver, ssl, struct, threading, zlib
+import argparse, base64, hashlib, hmac, json, os, re, secrets, socketserver, ssl, struct, threading, zlib
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
-from urllib.parse import parse_qs, unquote, unquote_plus, urlsplit
+from urllib.parse import parse_qs, parse_qsl, quote, unquote, urlsplit
 from xml.sax.saxutils import escape
 
 HERE = os.path.dirname(os.path.abspath(__file__))
-BOOKS, DVDS, GAMES, USERS, SESSIONS = {}, {}, {}, {}, {}
+BOOKS, DVDS, GAMES, USERS, SESSIONS, KEYS = {}, {}, {}, {}, {}, {}
 LOCK = threading.Lock()
 TLS = None
 
@@ -26,6 +26,7 @@ def load(path):
     GAMES.update((str(g['id']), g) for g in rows('games', d['games']))
     for name, u in d['users'].items():
         USERS[name.lower()] = dict(u, name=name, items=rows('collection', u['collection']))
+    KEYS.update(d['amazon_keys'])
 
 
 def el(tag, val, attrs=''):
@@ -60,6 +61,25 @@ def amazon_item(host, it):
             % (el('ASIN', asin), attrs, el('URL', 'http://%s/images/%s.png' % (host, asin))))
 
 
+def amazon_refusal(host, path, query):
+    """The service's checks of a signed request: an ISO 8601 UTC Timestamp, and a Signature that is
+    the HMAC-SHA256, with the access key's secret, of GET, host, path and the other parameters sorted
+    by name and percent-encoded as RFC 3986 says (uppercase hex, space as %20)."""
+    q = dict(parse_qsl(query, keep_blank_values=True))
+    if not re.fullmatch(r'\d{4}-\d\d-\d\dT\d\d:\d\d:\d\d(\.\d+)?Z', q.get('Timestamp', '')):
+        return 400, ('<ItemLookupErrorResponse><Error><Code>InvalidParameterValue</Code><Message>Value %s for '
+                     'parameter Timestamp is invalid.</Message></Error></ItemLookupErrorResponse>' % escape(q.get('Timestamp', '')))
+    enc = lambda t: quote(t, safe='-_.~')
+    canonical = '&'.join('%s=%s' % (enc(k), enc(v)) for k, v in sorted(q.items()) if k != 'Signature')
+    mac = hmac.new(KEYS.get(q.get('AWSAccessKeyId'), '').encode('utf-8'),
+                   ('GET\n%s\n%s\n%s' % (host, path, canonical)).encode('utf-8'), hashlib.sha256)
+    if q.get('AWSAccessKeyId') not in KEYS or not hmac.compare_digest(
+            base64.b64encode(mac.digest()).decode('ascii'), q.get('Signature', '')):
+        return 403, ('<ItemLookupErrorResponse><Error><Code>SignatureDoesNotMatch</Code><Message>The request '
+                     'signature we calculated does not match the signature you provided.</Message></Error>'
+                     '</ItemLookupErrorResponse>')
+
+
 def amazon(host, query):
     q = {k: v[0] for k, v in parse_qs(query).items()}
     op = q.get('Operation')
@@ -69,7 +89,7 @@ def amazon(host, query):
         return 200, '<ItemLookupResponse><Items>%s</Items></ItemLookupResponse>' % (
             amazon_item(host, found) if found else '')
     if op == 'ItemSearch':
-        words = unquote_plus(q.get('Title', '')).lower().split()  # the program encodes Title twice
+        words = q.get('Title', '').lower().split()
         pool = {'Books': BOOKS, 'DVD': DVDS}.get(q.get('SearchIndex'), {}).values()
         hits = sorted((it for it in pool if all(w in it['title'].lower() for w in words)),
                       key=lambda it: it['title'].lower())
@@ -80,16 +100,16 @@ def amazon(host, query):
     return 400, '<Error><Message>Unsupported Operation</Message></Error>'
 
 
-def bgg_game(g):
+def bgg_game(g, stats):
     names = ''.join('<name%s>%s</name>' % ('' if i else ' primary="true"', escape(n)) for i, n in enumerate(g['names']))
-    return ('<boardgame objectid="%s">%s%s%s%s<statistics page="1"><ratings><ranks><rank type="subtype" id="1" '
-            'name="boardgame" value="%s"/></ranks></ratings></statistics></boardgame>' % (
+    return ('<boardgame objectid="%s">%s%s%s%s%s</boardgame>' % (
                 g['id'], els(g, [('yearpublished', 'year'), ('minplayers', 'minplayers'), ('maxplayers', 'maxplayers'),
                                  ('playingtime', 'playtime')]), names,
                 els(g, [('boardgamepublisher', 'publishers'), ('boardgamedesigner', 'designers'),
                         ('boardgamemechanic', 'mechanics'), ('boardgamecategory', 'categories')]),
                 el('thumbnail', 'http://www.boardgamegeek.com/images/%s.png' % g['id']) + el('description', g['description']),
-                g['rank'] or 'Not Ranked'))
+                ('<statistics page="1"><ratings><ranks><rank type="subtype" id="1" name="boardgame" value="%s"/></ranks>'
+                 '</ratings></statistics>' % (g['rank'] or 'Not Ranked')) if stats else ''))
 
 
 def collection_xml(user):
@@ -100,12 +120,13 @@ def collection_xml(user):
 
 
 def bgg_get(path, query, image):
-    m = re.fullmatch(r'/xmlapi/+boardgame/(\d+)(&.*)?', path)  # the program puts &stats=1 in the path
+    q = {k: v[0] for k, v in parse_qs(query).items()}
+    m = re.fullmatch(r'/xmlapi/+boardgame/(\d+)(&.*)?', path)  # what follows the id in the path is no parameter
     if m:
-        return 200, '<boardgames>%s</boardgames>' % (bgg_game(GAMES[m.group(1)]) if m.group(1) in GAMES else '')
+        return 200, '<boardgames>%s</boardgames>' % (
+            bgg_game(GAMES[m.group(1)], q.get('stats') == '1') if m.group(1) in GAMES else '')
     if re.fullmatch(r'/xmlapi/+search/?', path):
-        m = re.search(r'(?:^|&)search=(.*)', query)  # sent unencoded: take all the rest
-        text = unquote(m.group(1)).lower() if m else ''
+        text = q.get('search', '').lower()
         return 200, '<boardgames>%s</boardgames>' % ''.join(
             '<boardgame objectid="%s">%s%s</boardgame>' % (
                 g['id'], el('name', g['names'][0], ' primary="true"'), el('yearpublished', g['year']))
@@ -132,8 +153,8 @@ def collection_change(user, form):
                 (i for i in items if i['objectid'] == objectid), None)
             if f('action') != 'savedata' or not item or f('fieldname') not in ('rating', 'status'):
                 return 400, 'unknown action, field or item'
-            if f('fieldname') == 'rating':  # the program may send a comma as decimal separator
-                item['rating'] = float(f('rating').replace(',', '.') or 0)
+            if f('fieldname') == 'rating':
+                item['rating'] = float(f('rating') or 0)
             else:
                 item['own'] = int(f('own') or 0)
             return 200, 'saved'
@@ -193,7 +214,7 @@ class Handler(BaseHTTPRequestHandler):
         image = image and image.group(1)
         if host.startswith('ecs.amazonaws.') and method == 'GET':
             if path == '/onca/xml':
-                return self.reply(*amazon(host, url.query))
+                return self.reply(*(amazon_refusal(host, path, url.query) or amazon(host, url.query)))
             if image and (image.upper() in BOOKS or image.upper() in DVDS):
                 return self.reply(200, png())
         elif host in ('www.boardgamegeek.com', 'boardgamegeek.com'):

@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.Globalization;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -20,7 +22,8 @@ namespace MediaDB.Tests
         /// <summary>
         /// Opens the sync dialog from the Games tab and runs the job of the given radio button;
         /// the dialog closes itself when the job is done. A dialog still open after Go (a refused
-        /// job) is cancelled. Returns whether it was refused.
+        /// job), or once Go is enabled again (a job that ended in an error) or after a minute, is
+        /// cancelled. Returns whether it was left open so.
         /// </summary>
         private static bool sync(TopLevel top, string radio, string user, string password = "")
         {
@@ -41,6 +44,21 @@ namespace MediaDB.Tests
                     refused = go.Enabled;
                     if (refused)
                         Ui.Close(dlg, DialogResult.Cancel);
+                    int ticks = 0;
+                    System.Windows.Forms.Timer wait = new System.Windows.Forms.Timer { Interval = 100 };
+                    wait.Tick += delegate
+                    {
+                        bool open = dlg.Visible && dlg.DialogResult == DialogResult.None;
+                        if (open && !go.Enabled && ++ticks < 600)
+                            return;
+                        wait.Dispose();
+                        if (open)
+                        {
+                            refused = true;
+                            Ui.Close(dlg, DialogResult.Cancel);
+                        }
+                    };
+                    wait.Start();
                 });
             });
             Ui.Call(top, "syncToolStripMenuItem_Click");
@@ -51,15 +69,71 @@ namespace MediaDB.Tests
         public void DownloadRankingsUpdatesGamesWithNumericIds()
         {
             TopLevel top = Ui.Start("");
-            Game crown = game("70101", rank: 5), dungeon = game("70102", rank: 655), local = game(new Game().isbnNum, rank: 3);
+            // A second game of the same id is left as it is.
+            Game crown = game("70101", rank: 5), copy = game("70101", rank: 5), dungeon = game("70102", rank: 655), local = game(new Game().isbnNum, rank: 3);
             Assert.False(sync(top, "mRankingsRadio", ""));
             Assert.Equal(412u, crown.Rank);
+            Assert.Equal(5u, copy.Rank);
             Assert.Equal(655u, dungeon.Rank);
             Assert.Equal(3u, local.Rank);
             Assert.Same(crown, Assert.Single(Media.ourChangedMedia));
             Assert.True(top.Changed);
             Assert.Empty(Ui.Messages);
             top.Dispose();
+        }
+
+        [Fact]
+        public void AJobThatFailsIsReportedAndGoIsEnabledAgain()
+        {
+            // An ID that is no number can't be uploaded: the upload stops with its error.
+            TopLevel top = Ui.Start("");
+            game("X7", 6);
+            Assert.True(sync(top, "mUploadRadio", "rook", "castle9"));
+            Assert.StartsWith("Error syncing with BoardGameGeek: ", Assert.Single(Ui.Messages));
+            Assert.False(top.Changed);
+            top.Dispose();
+        }
+
+        [Fact]
+        public void DownloadCollectionSkipsAGameTheSiteDoesNotReturn()
+        {
+            // pawn: 70199, owned and rated 7, is no game of the site's; 70115 owned, rated 8.
+            TopLevel top = Ui.Start("");
+            Assert.False(sync(top, "mDownloadCollectionRadio", "pawn"));
+            Assert.Equal(new[] { "Error searching BoardGameGeek: Couldn't find Game with ID:70199" }, Ui.Messages);
+            Game rooks = Assert.Single(Game.ourGames);
+            Assert.Equal("Castle Rooks", rooks.Title);
+            Assert.Equal(8, rooks.Rating);
+            Assert.Same(rooks, Assert.Single(Media.ourNewMedia));
+            Assert.True(top.Changed);
+            top.Dispose();
+        }
+
+        [Fact]
+        public void RatingsGoBothWaysUnderACommaDecimalCulture()
+        {
+            // fi-FI writes 6.5 as "6,5"; the site reads and writes "6.5" whatever the user's culture.
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture, threads = CultureInfo.DefaultThreadCurrentCulture;
+            Thread.CurrentThread.CurrentCulture = CultureInfo.DefaultThreadCurrentCulture = new CultureInfo("fi-FI");
+            try
+            {
+                TopLevel top = Ui.Start("");
+                game("70117", 6.5);
+                Assert.False(sync(top, "mUploadRadio", "rook", "castle9"));
+                Assert.Empty(Ui.Messages);
+                Assert.Equal(6.5, BoardGameGeekIF.lookupCollection("rook")[70117].rating);
+                top.Dispose();
+
+                top = Ui.Start("");
+                Assert.False(sync(top, "mDownloadCollectionRadio", "meeple"));
+                Assert.Equal(6.5, ((Game)Media.getMediaByISBN("70113")).Rating);
+                top.Dispose();
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+                CultureInfo.DefaultThreadCurrentCulture = threads;
+            }
         }
 
         [Fact]

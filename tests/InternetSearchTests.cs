@@ -1,5 +1,7 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -148,6 +150,69 @@ namespace MediaDB.Tests
             Assert.Equal("Greta Holm", mines.Designer);
             Assert.Equal(540u, mines.Rank);
             Assert.Equal(3, Media.ourNewMedia.Count);
+            top.Dispose();
+        }
+
+        [Fact]
+        public void TitlesOfSeveralWordsOrWithAccentsAreSearchedAsTyped()
+        {
+            TopLevel top = Ui.Start("");
+            List<string> seen = new List<string>();
+            type(top, 0, "lost maps");
+            choose<BookChooser>(seen, false, 0);
+            Ui.Call(top, "onSearchInternet");
+            Assert.Equal(new[] { "disabled", "disabled", "1", "The History of Lost Maps" }, seen);
+            Assert.Equal("The History of Lost Maps", Assert.Single(Book.ourBooks).Title);
+            seen.Clear();
+            type(top, 1, "night owls");
+            choose<DVDChooser>(seen, false, 0);
+            Ui.Call(top, "onSearchInternet");
+            Assert.Equal(new[] { "disabled", "disabled", "1", "Night Owls" }, seen);
+            Assert.Equal("Night Owls", Assert.Single(DVD.ourDVDs).Title);
+            // The service takes the request, and has no such book.
+            type(top, 0, "crème brûlée");
+            Ui.Call(top, "onSearchInternet");
+            Assert.Equal(new[] { "Couldn't find any matching items: No item found with title:crème brûlée" }, Ui.Messages);
+            top.Dispose();
+        }
+
+        [Fact]
+        public void LookupWorksUnderACultureWithAnotherTimeSeparator()
+        {
+            // fi-FI writes times as 09.48.01.
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("fi-FI");
+            try
+            {
+                TopLevel top = Ui.Start("");
+                List<string> seen = new List<string>();
+                type(top, 0, "0976120143");
+                ok<BookDialog>(seen);
+                Ui.Call(top, "onSearchInternet");
+                Assert.Equal(new[] { "BookDialog" }, seen);
+                Assert.Equal("A Short History of Rivers", Assert.Single(Book.ourBooks).Title);
+                top.Dispose();
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
+        public void GameSearchListsTheClosestTitlesFirst()
+        {
+            // Of the 12 games named with "quest", all but Questing Knights and Lantern Road (also
+            // called Quest of Lanterns) have the word in their first name: those ten come first.
+            TopLevel top = Ui.Start("");
+            List<string> seen = new List<string>();
+            type(top, 2, "quest");
+            choose<GameChooser>(seen, false, 0, 1, 2, 3, 4, 5, 6, 7, 8, 9);
+            Ui.Call(top, "onSearchInternet");
+            Assert.Equal(new[] { "More (1)", "More (1)", "10" }, seen.GetRange(0, 3));
+            Assert.DoesNotContain("Questing Knights", seen);
+            Assert.DoesNotContain("Lantern Road", seen);
+            Assert.Equal(10, Game.ourGames.Count);
             top.Dispose();
         }
 
