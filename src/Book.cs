@@ -8,6 +8,7 @@ using System.Drawing;
 using System.IO;
 using System.Drawing.Imaging;
 using System.ComponentModel;
+using System.Globalization;
 
 namespace MediaDB
 {
@@ -80,7 +81,8 @@ namespace MediaDB
                             newbook.Publisher = reader.GetString(3);
                             // An unreadable date is reported and replaced with the default
                             // DateTime so the book is still loaded.
-                            if (!DateTime.TryParse(reader.GetString(4),out newbook.myDate))
+                            if (!DateTime.TryParseExact(reader.GetString(4), "yyyy-MM-dd", CultureInfo.InvariantCulture, DateTimeStyles.None, out newbook.myDate) &&
+                                !DateTime.TryParse(reader.GetString(4),out newbook.myDate))
                             {
                                 MessageBox.Show("Error loading Book: " + newbook.Title + " date is invalid: "+ reader.GetString(4));
                                 newbook.myDate = new DateTime();
@@ -93,9 +95,9 @@ namespace MediaDB
                             else
                                 newbook.Comment = reader.GetString(7);
 
-                            // A null Category column loads as "Un-Categorized".
+                            // A null Category column loads as "Un-categorized".
                             if (reader.IsDBNull(8))
-                                newbook.Category = "Un-Categorized";
+                                newbook.Category = "Un-categorized";
                             else
                                 newbook.Category = reader.GetString(8);
 
@@ -147,7 +149,7 @@ namespace MediaDB
             }
         }
 
-        public static void saveBooks(string filename)
+        public static bool saveBooks(string filename)
         {
             SQLiteConnectionStringBuilder constring = new SQLiteConnectionStringBuilder();
             constring.DataSource = filename;
@@ -160,7 +162,7 @@ namespace MediaDB
             catch (Exception e)
             {
                 MessageBox.Show(e.ToString(), "Failed to save books", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                return;
+                return false;
             }
             using (SQLiteCommand command = new SQLiteCommand(oLink))
             {
@@ -212,6 +214,8 @@ namespace MediaDB
                 catch (SQLiteException e)
                 {
                     MessageBox.Show("Couldn't delete from existing DB: " + filename + "Error: " + e.Message, "Failed to delete Book", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    oLink.Close();
+                    return false;
                 }
 
                 //Add the changed books, and new books to the database
@@ -232,10 +236,11 @@ namespace MediaDB
                 {
                     MessageBox.Show("Failed trying to execute:'" + command.CommandText + "'\n" + e, "Failed to insert Book", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     oLink.Close();
-                    return;
+                    return false;
                 }
                 oLink.Close();
             }
+            return true;
         }
 
 
@@ -246,7 +251,7 @@ namespace MediaDB
             // Cover pictures go into a "pics" folder beside the output file, each named by ISBN,
             // e.g. pics/123.jpg.
             char[] delim = { '/', '\\' };
-            string imagepath = "";
+            string imagepath = "pics";
 
             if (filename.LastIndexOfAny(delim) != -1)
             {
@@ -308,7 +313,7 @@ namespace MediaDB
             escapeSql(book.EAN) + "', @Title, '" +
             book.Type + "','" +
             book.NumPages + "', @Publisher, '" +
-            book.PubDate.ToShortDateString() + "', @Comment, @Category)";
+            book.PubDate.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) + "', @Comment, @Category)";
 
             SQLiteParameter titleParam = new SQLiteParameter("@Title", DbType.String);
             titleParam.Value = book.Title;

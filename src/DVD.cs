@@ -5,6 +5,7 @@ using System.Text;
 using System.Windows.Forms;
 using System.Data.SQLite;
 using System.Drawing;
+using System.Globalization;
 
 namespace MediaDB
 {
@@ -75,7 +76,8 @@ namespace MediaDB
                     dvd.Publisher = dataReader.GetString(2);
                     // A date that does not parse is reported and replaced by DateTime's default
                     // value, so the row still loads.
-                    if (!DateTime.TryParse(dataReader.GetString(3), out dvd.myDate))
+                    if (!DateTime.TryParseExact(dataReader.GetString(3), "yyyy-MM-dd", CultureInfo.InvariantCulture, DateTimeStyles.None, out dvd.myDate) &&
+                        !DateTime.TryParse(dataReader.GetString(3), out dvd.myDate))
                     {
                         MessageBox.Show("Error loading DVD: " + dvd.Title + " date is invalid: " + dataReader.GetString(3));
                         dvd.myDate = new DateTime();
@@ -203,7 +205,7 @@ namespace MediaDB
         /// Saves by deleting every row of changed or deleted DVDs, then inserting the changed and
         /// new DVDs again. Both steps run inside one transaction that is only committed at the end.
         /// </summary>
-        public static void saveDVDs(string filename)
+        public static bool saveDVDs(string filename)
         {
             SQLiteConnectionStringBuilder conn_string_builder = new SQLiteConnectionStringBuilder();
             conn_string_builder.DataSource = filename;
@@ -217,7 +219,7 @@ namespace MediaDB
                 MessageBox.Show(e.ToString(), "Error saving DVS",
                     MessageBoxButtons.OK,
                     MessageBoxIcon.Error);
-                return;
+                return false;
             }
             SQLiteCommand cmd = new SQLiteCommand(con);
             try
@@ -278,6 +280,8 @@ namespace MediaDB
                         "Error Deleting DVDS",
                         MessageBoxButtons.OK,
                         MessageBoxIcon.Error);
+                con.Close();
+                return false;
             }
             // Drops the @isbnN parameters so they are not sent with the insert statements.
             cmd.Parameters.Clear();
@@ -310,10 +314,11 @@ namespace MediaDB
                     MessageBoxButtons.OK,
                     MessageBoxIcon.Error);
                 con.Close();
-                return;
+                return false;
             }
         
             con.Close();
+            return true;
         }
 
         private static void insertDVD(DVD dvd, SQLiteCommand command)
@@ -332,9 +337,9 @@ namespace MediaDB
             pPublisher.Value = dvd.Publisher;
             command.Parameters.Add(pPublisher);
             SQLiteParameter pDate = new SQLiteParameter("@Date", System.Data.DbType.String);
-            // The date is saved as a short date string in the current culture, and loadDVDs reads
-            // it back with DateTime.TryParse.
-            pDate.Value = dvd.PubDate.ToShortDateString();
+            // The date is saved as yyyy-MM-dd whatever the culture, and loadDVDs reads it back
+            // exactly, or an older file's date in the current culture with DateTime.TryParse.
+            pDate.Value = dvd.PubDate.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
             command.Parameters.Add(pDate);
             SQLiteParameter pRating = new SQLiteParameter("@Rating", System.Data.DbType.String);
             pRating.Value = dvd.Rating;
@@ -409,9 +414,7 @@ namespace MediaDB
         {
             //first output the pictures - they have to be done by hand here
             char[] slash = new char[] { '/', '\\' };
-            // A file name with no slash leaves pathName empty, so the checks and image paths that
-            // follow use that empty value.
-            string pathName = "";
+            string pathName = "pics";
             if (filename.LastIndexOfAny(slash) != -1)
             {
                 pathName = filename.Substring(0, filename.LastIndexOfAny(slash)) + "/pics";

@@ -90,14 +90,25 @@ namespace MediaDB
         public static ArrayList ourNewMedia = new ArrayList();
 
         /// <summary>
-        /// The three lists hold only the edits since the last load or save. saveMedia clears them
-        /// after writing, and loadMedia clears them before reading.
+        /// The three lists hold only the edits since the last load or save. saveMedia clears each
+        /// type's edits once they are written, and loadMedia clears them before reading.
         /// </summary>
         public static void clearChanges()
         {
             ourDeletedMedia.Clear();
             ourChangedMedia.Clear();
             ourNewMedia.Clear();
+        }
+
+        /// <summary>
+        /// Drops the changes of one type only, once saveMedia has written that type.
+        /// </summary>
+        public static void clearChanges(Type type)
+        {
+            foreach (ArrayList list in new ArrayList[] { ourDeletedMedia, ourChangedMedia, ourNewMedia })
+                for (int i = list.Count - 1; i >= 0; i--)
+                    if (list[i].GetType() == type)
+                        list.RemoveAt(i);
         }
 
         /// <summary>
@@ -159,7 +170,7 @@ namespace MediaDB
 
         #region Persistence
 
-        public static void saveMedia(string filename)
+        public static bool saveMedia(string filename)
         {
             // If we're saving to a new file ...
             FileInfo f = new FileInfo(filename);
@@ -179,7 +190,7 @@ namespace MediaDB
                 catch (Exception e)
                 {
                     MessageBox.Show(e.Message, "Failed to Save", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    return;
+                    return false;
                 }
 
 
@@ -248,16 +259,29 @@ namespace MediaDB
                     MessageBox.Show("Couldn't create new database: " + filename +
                                     "\nError: " + e.Message, "Failed to Save", 
                                     MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    return;
+                    conn.Close();
+                    return false;
                 }
+                conn.Close();
             }
 
-            // Each type writes to the same file after the tables are known to exist. The change
-            // lists are cleared only after all three saves return.
-            Book.saveBooks(filename);
-            DVD.saveDVDs(filename);
-            Game.saveGames(filename);
-            clearChanges();
+            // Each type writes to the same file after the tables are known to exist. A type's
+            // changes are cleared only when its save succeeds, so a failed one is written again by
+            // the next save.
+            bool saved = true;
+            if (Book.saveBooks(filename))
+                clearChanges(typeof(Book));
+            else
+                saved = false;
+            if (DVD.saveDVDs(filename))
+                clearChanges(typeof(DVD));
+            else
+                saved = false;
+            if (Game.saveGames(filename))
+                clearChanges(typeof(Game));
+            else
+                saved = false;
+            return saved;
         }
 
         public static bool loadMedia(string filename)
@@ -302,7 +326,7 @@ namespace MediaDB
                         "  MaxAllowedPlayers int, MinIdealPlayers int, " +
                         "  MaxIdealPlayers int, PlayTime int, " +
                         "  Theme text, Type text, Value real, " +
-                        "  Description text, BaseGame int, Rank int, Rating real)";
+                        "  Description text, BaseGame text, Rank int, Rating real)";
                     com.ExecuteNonQuery();
 
                     com.CommandText = "CREATE TABLE GameCategory(ID text, Name text)";
@@ -344,6 +368,7 @@ namespace MediaDB
                     MessageBox.Show("Unrecognized database version: " + version +
                                     ". Can't load file: " + filename, "Failed to load", 
                                     MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    conn.Close();
                     return false; // Unrecognized version number.
                 }
             }
@@ -395,10 +420,12 @@ namespace MediaDB
                 else
                 {
                     MessageBox.Show("Database error: " + e.ToString() + ". Can't load file: " + filename);
+                    conn.Close();
                     return false; // Unrecognized database format.
                 }
             }
 
+            conn.Close();
             return true;
         }
 
@@ -491,7 +518,7 @@ namespace MediaDB
             char[] possibleSeps = new char[] {'/', '\\'};
             // Pictures go in a "pics" folder beside the output file, matching the
             // "pics/<isbn>.jpg" paths written by dumpCSV and dumpHTML.
-            string groupPath = "";
+            string groupPath = "pics";
             if (filename.LastIndexOfAny(possibleSeps) != -1)
                 groupPath = filename.Substring(0, filename.LastIndexOfAny(possibleSeps)) + "/pics";
             if (!System.IO.Directory.Exists(groupPath))
@@ -527,14 +554,14 @@ namespace MediaDB
         {
             // Create pics directory.
             char[] possibleSeps = new char[] {'/', '\\'};
-            string groupPath = "";
+            string groupPath = "pics";
             if (baseFileName.LastIndexOfAny(possibleSeps) != -1)
                 groupPath = baseFileName.Substring(0, baseFileName.LastIndexOfAny(possibleSeps)) + "/pics";
             if (!System.IO.Directory.Exists(groupPath))
                 System.IO.Directory.CreateDirectory(groupPath);
 
             // Separate out the actual filename root (Ignore the user's extension.)
-            string root = baseFileName.Remove(baseFileName.LastIndexOf('.'));
+            string root = System.IO.Path.ChangeExtension(baseFileName, null);
 
             // Stream Open
             System.IO.StreamWriter sw = new System.IO.StreamWriter(root + "_Books.html");
@@ -719,11 +746,10 @@ namespace MediaDB
                         height = 75;
                     }
                     Bitmap newImage = new Bitmap(width, height);
-                    // The thumbnail is drawn on an image made from a GDI bitmap handle. Each call
-                    // makes a new image.
-                    Image retVal = Image.FromHbitmap(newImage.GetHbitmap());
-                    Graphics.FromImage(retVal).DrawImage(myImage, 0, 0, width, height);
-                    return retVal;
+                    // Each call draws a new image.
+                    using (Graphics graphics = Graphics.FromImage(newImage))
+                        graphics.DrawImage(myImage, 0, 0, width, height);
+                    return newImage;
                 }
             }
         }

@@ -11,6 +11,7 @@ using System.Data.SQLite;
 using System.Collections;
 
 using System.Drawing.Imaging;
+using System.Globalization;
 
 namespace MediaDB
 {
@@ -422,7 +423,8 @@ namespace MediaDB
                     // The date is stored as text, so it is parsed rather than read as a DateTime.
                     // A value that does not parse is reported and replaced by DateTime's default
                     // value.
-                    if (!DateTime.TryParse(reader.GetString(3), out game.myDate))
+                    if (!DateTime.TryParseExact(reader.GetString(3), "yyyy-MM-dd", CultureInfo.InvariantCulture, DateTimeStyles.None, out game.myDate) &&
+                        !DateTime.TryParse(reader.GetString(3), out game.myDate))
                     {
                         MessageBox.Show("Error loading Game: " + game.Title
                             + " date is invalid: " + reader.GetString(3));
@@ -525,7 +527,7 @@ namespace MediaDB
             db_connection.Close();
         }
 
-        public static void saveGames(string filename)
+        public static bool saveGames(string filename)
         {
             SQLiteConnectionStringBuilder conn = new SQLiteConnectionStringBuilder();
             conn.DataSource = filename;
@@ -538,7 +540,7 @@ namespace MediaDB
             {
                 MessageBox.Show(e.ToString(), "Failed to save Games"
                     , MessageBoxButtons.OK, MessageBoxIcon.Error);
-                return;
+                return false;
             }
             SQLiteCommand command = new SQLiteCommand(db_connection);
             try
@@ -600,6 +602,8 @@ namespace MediaDB
                 MessageBox.Show("Couldn't delete from existing DB: " + filename +
                     "\nError: " + e.Message, "Failed to delete Game",
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
+                db_connection.Close();
+                return false;
             }
             try
             {
@@ -632,9 +636,10 @@ namespace MediaDB
                     + command.CommandText + "'\n" + e.Message, "Failed to insert Game",
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
                 db_connection.Close();
-                return;
+                return false;
             }
             db_connection.Close();
+            return true;
         }
 
         /// <summary>
@@ -742,9 +747,9 @@ namespace MediaDB
             // AddWithValue is used for the key and numbers. Text fields get an explicit
             // DbType.String, so they are bound as strings.
             command.Parameters.AddWithValue("@ID", game.isbnNum);
-            // The date is written with the current culture's short format and read back with
-            // DateTime.TryParse. A file saved under one culture may fail to parse under another.
-            command.Parameters.AddWithValue("@Date", game.PubDate.ToShortDateString());
+            // The date is written as yyyy-MM-dd whatever the culture. loadGames reads it back
+            // exactly, or an older file's date in the current culture with DateTime.TryParse.
+            command.Parameters.AddWithValue("@Date", game.PubDate.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
             command.Parameters.AddWithValue("@MinAllowedPlayers", game.MinAllowedPlayers);
             command.Parameters.AddWithValue("@MaxAllowedPlayers", game.MaxAllowedPlayers);
             command.Parameters.AddWithValue("@MinIdealPlayers", game.MinIdealPlayers);
@@ -862,14 +867,12 @@ namespace MediaDB
         public static void dumpHTML(string filename, IList games, bool full)
         {
             char[] delimit = { '/', '\\' };
-            string path = "";
+            string path = "pics";
             // Pictures go in a "pics" folder next to the output file. For example,
             // "C:\out\games.html" gives "C:\out/pics".
             if (filename.LastIndexOfAny(delimit) != -1)
                 path = filename.Substring(0, filename.LastIndexOfAny(delimit)) + "/pics";
 
-            // With no directory separator in the filename, path stays empty, and
-            // Directory.CreateDirectory("") throws an ArgumentException.
             if (!Directory.Exists(path))
                 Directory.CreateDirectory(path);
 

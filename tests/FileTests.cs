@@ -142,6 +142,75 @@ namespace MediaDB.Tests
             top.Dispose();
         }
 
+        private static void exec(string file, params string[] commands)
+        {
+            using (SQLiteConnection conn = new SQLiteConnection("Data Source=" + file))
+            {
+                conn.Open();
+                exec(conn, commands);
+            }
+        }
+
+        private static long count(string file, string table)
+        {
+            using (SQLiteConnection conn = new SQLiteConnection("Data Source=" + file))
+            {
+                conn.Open();
+                return (long)new SQLiteCommand("select count(*) from " + table, conn).ExecuteScalar();
+            }
+        }
+
+        [Fact]
+        public void AFailedDeleteSavesNothingAndTheNextSaveWritesIt()
+        {
+            string file = Ui.TempFile("failed.db");
+            TopLevel top = Ui.Start("");
+            AddSamples();
+            Program.LibraryFileName = file;
+            Ui.Call(top, "onSaveColleciton");
+            // Each kind's second table to delete from is missing, so its delete fails part way.
+            exec(file, "ALTER TABLE BookImage RENAME TO B", "ALTER TABLE Feature RENAME TO F", "ALTER TABLE GameMechanic RENAME TO G");
+            Media.deletedMedia(Book.ourBooks[0]);
+            Media.deletedMedia(DVD.ourDVDs[0]);
+            Media.deletedMedia(Game.ourGames[0]);
+            Book.ourBooks.Clear();
+            DVD.ourDVDs.Clear();
+            Game.ourGames.Clear();
+            Ui.Call(top, "onSaveColleciton");
+            Assert.Equal(3, Ui.Messages.FindAll(m => m.Contains("Couldn't delete from existing DB")).Count);
+            Assert.Equal(new long[] { 2, 2, 1 }, new[] { count(file, "Author"), count(file, "Actor"), count(file, "GameCategory") });
+
+            exec(file, "ALTER TABLE B RENAME TO BookImage", "ALTER TABLE F RENAME TO Feature", "ALTER TABLE G RENAME TO GameMechanic");
+            Ui.Call(top, "onSaveColleciton");
+            top.Dispose();
+            top = Ui.Start(file);
+            Assert.Equal("0 book(s), 0 DVD(s), 0 Games(s).", top.StatusText);
+            top.Dispose();
+        }
+
+        [Fact]
+        public void ThumbnailsOfLargePicturesKeepNoMemory()
+        {
+            Book book = new Book("1") { Image = new Bitmap(300, 300) };
+            using (Graphics g = Graphics.FromImage(book.Image))
+                g.Clear(Color.Red);
+            Image thumb = book.Thumbnail;
+            Assert.Equal(new Size(75, 75), thumb.Size);
+            Assert.Equal(Color.Red.ToArgb(), ((Bitmap)thumb).GetPixel(40, 40).ToArgb());
+            long before = memory();
+            // Every redraw of the grid reads it, here a few thousand times.
+            for (int i = 0; i < 3000; i++)
+                book.Thumbnail.Dispose();
+            Assert.InRange(memory() - before, long.MinValue, 20L << 20);
+        }
+
+        private static long memory()
+        {
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            return System.Diagnostics.Process.GetCurrentProcess().WorkingSet64;
+        }
+
         private static void exec(SQLiteConnection conn, params string[] commands)
         {
             foreach (string command in commands)
