@@ -1054,7 +1054,7 @@ namespace MediaDB
 
 		/// <summary>
 		/// With no file name this goes through Save As, which sets the name and calls back here, so
-		/// the recursion ends after one round. Changed is cleared only after saveMedia returns.
+		/// the recursion ends after one round. Changed is cleared only when saveMedia saved all.
 		/// </summary>
 		private void onSaveColleciton(object sender, EventArgs e)
 			{
@@ -1067,10 +1067,11 @@ namespace MediaDB
                 }
 
 			Cursor.Current = Cursors.WaitCursor;
-			Media.saveMedia(filename);
+			bool saved = Media.saveMedia(filename);
 			Cursor.Current = Cursors.Default;
 
-			this.Changed = false;
+			if (saved)
+				this.Changed = false;
 			}
 
         private void onFileSaveAs(object sender, EventArgs e)

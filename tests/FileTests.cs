@@ -176,12 +176,15 @@ namespace MediaDB.Tests
             Book.ourBooks.Clear();
             DVD.ourDVDs.Clear();
             Game.ourGames.Clear();
+            top.Changed = true;
             Ui.Call(top, "onSaveColleciton");
+            Assert.True(top.Changed);
             Assert.Equal(3, Ui.Messages.FindAll(m => m.Contains("Couldn't delete from existing DB")).Count);
             Assert.Equal(new long[] { 2, 2, 1 }, new[] { count(file, "Author"), count(file, "Actor"), count(file, "GameCategory") });
 
             exec(file, "ALTER TABLE B RENAME TO BookImage", "ALTER TABLE F RENAME TO Feature", "ALTER TABLE G RENAME TO GameMechanic");
             Ui.Call(top, "onSaveColleciton");
+            Assert.False(top.Changed);
             top.Dispose();
             top = Ui.Start(file);
             Assert.Equal("0 book(s), 0 DVD(s), 0 Games(s).", top.StatusText);
