@@ -139,20 +139,19 @@ namespace MediaDB
 
 			string url = Sign(request);
 
-			// Network and XML parse errors before the try block are not caught here and reach the
-			// caller.
-			WebClient wc = new WebClient();
-			System.IO.Stream theStream = wc.OpenRead(url);
-
-			System.IO.StreamReader reader = new System.IO.StreamReader(theStream);
-			string xmlData = reader.ReadToEnd();
-			reader.Close();
-
-			XmlDocument xmlDoc = new XmlDocument();
-			xmlDoc.LoadXml(xmlData);
-
+			// Network and XML parse errors take the same error path as a missing item.
 			try
 			{
+				WebClient wc = new WebClient();
+				System.IO.Stream theStream = wc.OpenRead(url);
+
+				System.IO.StreamReader reader = new System.IO.StreamReader(theStream);
+				string xmlData = reader.ReadToEnd();
+				reader.Close();
+
+				XmlDocument xmlDoc = new XmlDocument();
+				xmlDoc.LoadXml(xmlData);
+
 				XmlElement itemsElement = xmlDoc.DocumentElement;
 				XmlElement searchNode = (XmlElement)itemsElement.GetElementsByTagName("Items")[0];
 
@@ -191,19 +190,19 @@ namespace MediaDB
 
 			string url = Sign(request);
 
-			WebClient wc = new WebClient();
-			System.IO.Stream theStream = wc.OpenRead(url);
-
-			System.IO.StreamReader reader = new System.IO.StreamReader(theStream);
-			string xmlData = reader.ReadToEnd();
-			reader.Close();
-
-			XmlDocument xmlDoc = new XmlDocument();
-			xmlDoc.LoadXml(xmlData);
-
 			int totalPages = 1;
 			try
 			{
+				WebClient wc = new WebClient();
+				System.IO.Stream theStream = wc.OpenRead(url);
+
+				System.IO.StreamReader reader = new System.IO.StreamReader(theStream);
+				string xmlData = reader.ReadToEnd();
+				reader.Close();
+
+				XmlDocument xmlDoc = new XmlDocument();
+				xmlDoc.LoadXml(xmlData);
+
 				XmlElement itemsElement = xmlDoc.DocumentElement;
 				XmlElement searchNode = (XmlElement)itemsElement.GetElementsByTagName("Items")[0];
         string totalPagesString = getChildValue("TotalPages", searchNode);
@@ -297,18 +296,18 @@ namespace MediaDB
       request["ItemPage"] = pageNum.ToString();
 
       string url = Sign(request);
-      WebClient wc = new WebClient();
-      System.IO.Stream theStream = wc.OpenRead(url);
-      System.IO.StreamReader reader = new System.IO.StreamReader(theStream);
-      string xmlData = reader.ReadToEnd();
-      reader.Close();
-
-      XmlDocument xmlDoc = new XmlDocument();
-      xmlDoc.LoadXml(xmlData);
-
       int totalPages = 1;
       try
       {
+        WebClient wc = new WebClient();
+        System.IO.Stream theStream = wc.OpenRead(url);
+        System.IO.StreamReader reader = new System.IO.StreamReader(theStream);
+        string xmlData = reader.ReadToEnd();
+        reader.Close();
+
+        XmlDocument xmlDoc = new XmlDocument();
+        xmlDoc.LoadXml(xmlData);
+
         XmlElement itemsElement = xmlDoc.DocumentElement;
         XmlElement theNode = (XmlElement)itemsElement.GetElementsByTagName("Items")[0];
         // With no TotalPages element the empty string fails to parse, and the page count is 1.

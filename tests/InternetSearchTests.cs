@@ -277,7 +277,25 @@ namespace MediaDB.Tests
             Ui.Call(top, "onSearchInternet");
             Assert.Equal(new[] { "Error searching Amazon: Couldn't find Media with ASIN/ISBN:0000000000",
                 "Couldn't find any matching items: No item found with title:no such words" }, Ui.Messages);
+
+            // With no connection to the service, the searches report it as well.
+            System.Net.IWebProxy proxy = System.Net.WebRequest.DefaultWebProxy;
+            System.Net.WebRequest.DefaultWebProxy = new System.Net.WebProxy("http://127.0.0.1:9");
+            try
+            {
+                Ui.Messages.Clear();
+                type(top, 0, "0976120143");
+                Ui.Call(top, "onSearchInternet");
+                type(top, 1, "night owls");
+                Ui.Call(top, "onSearchInternet");
+                Assert.Equal(2, Ui.Messages.FindAll(m => m.StartsWith("Error searching Amazon: ")).Count);
+            }
+            finally
+            {
+                System.Net.WebRequest.DefaultWebProxy = proxy;
+            }
             Assert.Empty(Book.ourBooks);
+            Assert.Empty(DVD.ourDVDs);
             Assert.Empty(Media.ourNewMedia);
             Assert.False(top.Changed);
             top.Dispose();
