@@ -603,10 +603,10 @@ namespace MediaDB
         {
             // Missing statistics, ratings or ranks elements cause a null dereference, so findGame
             // wraps this call.
-            XmlElement statso = (XmlElement)gameElement.GetElementsByTagName("statistics")[0];
-            XmlElement ratingso = (XmlElement)statso.GetElementsByTagName("ratings")[0];
-            XmlElement ranko = (XmlElement)ratingso.GetElementsByTagName("ranks")[0];
-            foreach (XmlNode node in ranko.GetElementsByTagName("rank"))
+            XmlElement statistics = (XmlElement)gameElement.GetElementsByTagName("statistics")[0];
+            XmlElement ratings = (XmlElement)statistics.GetElementsByTagName("ratings")[0];
+            XmlElement ranks = (XmlElement)ratings.GetElementsByTagName("ranks")[0];
+            foreach (XmlNode node in ranks.GetElementsByTagName("rank"))
             {
                 if (node.Attributes["name"].Value.Equals("boardgame"))
                 {

@@ -231,14 +231,14 @@ namespace MediaDB
                 int paramIndex = 0;
                 // Builds "where ISBN in (@isbn0,@isbn1,...)" with one parameter per ISBN. For two
                 // DVDs the final comma is changed to ")", giving "(@isbn0,@isbn1)".
-                StringBuilder informClause = new StringBuilder("where ISBN in (");
+                StringBuilder inClause = new StringBuilder("where ISBN in (");
                 foreach (Media media in Media.ourDeletedMedia)
                 {
                     // An exact type check, so subclasses of DVD are not included.
                     if (media.GetType() == typeof(DVD))
                     {
                         doDelete = true;
-                        informClause.Append("@isbn" + paramIndex + ",");
+                        inClause.Append("@isbn" + paramIndex + ",");
                         cmd.Parameters.AddWithValue("@isbn" + paramIndex, media.isbnNum);
                         ++paramIndex;
                     }
@@ -250,7 +250,7 @@ namespace MediaDB
                     if (media.GetType() == typeof(DVD))
                     {
                         doDelete = true;
-                        informClause.Append("@isbn" + paramIndex + ",");
+                        inClause.Append("@isbn" + paramIndex + ",");
                         cmd.Parameters.AddWithValue("@isbn" + paramIndex, media.isbnNum);
                         ++paramIndex;
                     }
@@ -259,18 +259,18 @@ namespace MediaDB
                 // only run when at least one ISBN was added.
                 if (doDelete)
                 {
-                    informClause.Replace(',', ')', informClause.Length - 1, 1);
-                    cmd.CommandText = "DELETE from Actor " + informClause.ToString();
+                    inClause.Replace(',', ')', inClause.Length - 1, 1);
+                    cmd.CommandText = "DELETE from Actor " + inClause.ToString();
                     cmd.ExecuteNonQuery();
-                    cmd.CommandText = "DELETE from Feature " + informClause.ToString();
+                    cmd.CommandText = "DELETE from Feature " + inClause.ToString();
                     cmd.ExecuteNonQuery();
                     // Child tables are cleared before DVDs, so no Actor, Feature, image or
                     // Director row is left without its DVD.
-                    cmd.CommandText = "DELETE from DVDImage " + informClause.ToString();
+                    cmd.CommandText = "DELETE from DVDImage " + inClause.ToString();
                     cmd.ExecuteNonQuery();
-                    cmd.CommandText = "DELETE from Director " + informClause.ToString();
+                    cmd.CommandText = "DELETE from Director " + inClause.ToString();
                     cmd.ExecuteNonQuery();
-                    cmd.CommandText = "DELETE from DVDs " + informClause.ToString();
+                    cmd.CommandText = "DELETE from DVDs " + inClause.ToString();
                     cmd.ExecuteNonQuery();
                 }
             }

@@ -59,8 +59,8 @@ namespace MediaDB
             // copy replaces it.
             Game original = new Game((Game)this.bindingSource.Current);
 
-            GameDialog GD = new GameDialog(original);
-            if (GD.ShowDialog() == DialogResult.OK)
+            GameDialog dlg = new GameDialog(original);
+            if (dlg.ShowDialog() == DialogResult.OK)
             {
                 // Read the index before RemoveCurrent, because Current moves once the item is
                 // removed.
@@ -80,7 +80,7 @@ namespace MediaDB
 					TopLevel.ourTopLevel.Changed = true ;
 				}
             }
-            GD.Dispose();
+            dlg.Dispose();
         }
     }
 }

@@ -806,18 +806,18 @@ namespace MediaDB
 			{
 			StatusText = "Looking up item by ISBN";
 
-			Media bookData = Media.getMediaByISBN(isbn);
-			bool didFind = (bookData != null);
+			Media media = Media.getMediaByISBN(isbn);
+			bool didFind = (media != null);
 
-			if (bookData == null)
+			if (media == null)
 				{
 				if (mTabControl.SelectedIndex == 2)
-					bookData = BoardGameGeekIF.findGame(isbn);
+					media = BoardGameGeekIF.findGame(isbn);
 				else
-					bookData = AmazonIF.findMedia(isbn);
+					media = AmazonIF.findMedia(isbn);
 				}
 
-			if (bookData == null)
+			if (media == null)
 				{
 				StatusText = "No Item found";
 				}
@@ -828,9 +828,9 @@ namespace MediaDB
 
 				// This is an exact type test, so anything that is neither Book nor DVD is treated
 				// as a Game.
-				if (bookData.GetType() == typeof(Book))
+				if (media.GetType() == typeof(Book))
 					{
-					Book book = (Book)bookData;
+					Book book = (Book)media;
 
 					BookDialog dlg = new BookDialog(book);
 					if (dlg.ShowDialog() == DialogResult.OK)
@@ -848,9 +848,9 @@ namespace MediaDB
 						Changed = true;
 						}
 					}
-				else if (bookData.GetType() == typeof(DVD))
+				else if (media.GetType() == typeof(DVD))
 					{
-					DVD dvd = (DVD)bookData;
+					DVD dvd = (DVD)media;
 					DVDDialog dlg = new DVDDialog(dvd);
 					if (dlg.ShowDialog() == DialogResult.OK)
 						{
@@ -868,7 +868,7 @@ namespace MediaDB
 					}
 				else
 					{
-					Game game = (Game)bookData;
+					Game game = (Game)media;
 					GameDialog dlg = new GameDialog(game);
 					if (dlg.ShowDialog() == DialogResult.OK)
 						{
@@ -1252,10 +1252,10 @@ namespace MediaDB
                 return;
 				}
 
-			SQLiteCommand pragma = new SQLiteCommand(conn);
+			SQLiteCommand command = new SQLiteCommand(conn);
 			// VACUUM rebuilds the database file to reclaim the space left by deleted rows.
-			pragma.CommandText = "VACUUM";
-			pragma.ExecuteNonQuery();
+			command.CommandText = "VACUUM";
+			command.ExecuteNonQuery();
 			conn.Close();
 			}
 
@@ -1321,13 +1321,13 @@ namespace MediaDB
 							// Only blank fields of the existing item are filled from the fetched
 							// one, so values already entered survive.
 							book.updateMissing(newBook);
-							int data = mBookGrid.grid.Rows.IndexOf(row);
+							int index = mBookGrid.grid.Rows.IndexOf(row);
 
 							Media.changedMedia(book);
 							// Removing and reinserting at the same index keeps the list order and
 							// makes the grid redraw the changed row.
-							BookData.RemoveAt(data);
-							BookData.Insert(data, book);
+							BookData.RemoveAt(index);
+							BookData.Insert(index, book);
 							Changed = true;
 							}
 						}
@@ -1343,11 +1343,11 @@ namespace MediaDB
 					if (newDVD != null)
 						{
                         dvd.updateMissing(newDVD);
-						int data = mDVDGrid.grid.Rows.IndexOf(row);
+						int index = mDVDGrid.grid.Rows.IndexOf(row);
 
 						Media.changedMedia(dvd);
-                        DVDData.RemoveAt(data);
-                        DVDData.Insert(data, dvd);
+                        DVDData.RemoveAt(index);
+                        DVDData.Insert(index, dvd);
 						Changed = true;
 						}
 					}
@@ -1362,11 +1362,11 @@ namespace MediaDB
 					if (newGame != null)
 						{
                         game.updateMissing(newGame);
-						int data = mGameGrid.grid.Rows.IndexOf(row);
+						int index = mGameGrid.grid.Rows.IndexOf(row);
 
 						Media.changedMedia(game);
-                        GameData.RemoveAt(data);
-                        GameData.Insert(data, game);
+                        GameData.RemoveAt(index);
+                        GameData.Insert(index, game);
 						Changed = true;
 						}
 					}
@@ -1398,7 +1398,7 @@ namespace MediaDB
                             // This is the reverse of filling blanks: the fetched record wins and
                             // takes old values only where its own are blank.
                             newBook.updateMissing(book);
-							int data = mBookGrid.grid.Rows.IndexOf(row);
+							int index = mBookGrid.grid.Rows.IndexOf(row);
 							// When the fetched ISBN differs, the old record is saved as deleted
 							// and the new one as added. With the same ISBN it is saved as a
 							// change.
@@ -1410,8 +1410,8 @@ namespace MediaDB
 								Media.deletedMedia(book);
 								}
 							Book.ourBooks[Book.ourBooks.IndexOf(book)] = newBook;
-							BookData.RemoveAt(data);
-							BookData.Insert(data, newBook);
+							BookData.RemoveAt(index);
+							BookData.Insert(index, newBook);
 							Changed = true;
 							}
 						}
@@ -1427,12 +1427,12 @@ namespace MediaDB
 					if (newDVD != null)
 						{
                         newDVD.updateMissing(dvd);
-						int data = mDVDGrid.grid.Rows.IndexOf(row);
+						int index = mDVDGrid.grid.Rows.IndexOf(row);
 
 						Media.changedMedia(newDVD);
 						DVD.ourDVDs[DVD.ourDVDs.IndexOf(dvd)] = newDVD;
-						DVDData.RemoveAt(data);
-						DVDData.Insert(data, newDVD);
+						DVDData.RemoveAt(index);
+						DVDData.Insert(index, newDVD);
 						Changed = true;
 						}
 					}
@@ -1447,12 +1447,12 @@ namespace MediaDB
 					if (newGame != null)
 						{
                         newGame.updateMissing(game);
-						int data = mGameGrid.grid.Rows.IndexOf(row);
+						int index = mGameGrid.grid.Rows.IndexOf(row);
 
 						Media.changedMedia(newGame);
 						Game.ourGames[Game.ourGames.IndexOf(game)] = newGame;
-						GameData.RemoveAt(data);
-                        GameData.Insert(data, newGame);
+						GameData.RemoveAt(index);
+                        GameData.Insert(index, newGame);
 						Changed = true;
 						}
 					}

@@ -397,9 +397,9 @@ namespace MediaDB
             // The static list is emptied first, so loading twice never duplicates games. If the
             // database cannot be read, the list stays empty or partly filled.
             ourGames.Clear();
-            SQLiteConnectionStringBuilder conn = new SQLiteConnectionStringBuilder();
-            conn.DataSource = filename;
-            SQLiteConnection db_connection = new SQLiteConnection(conn.ConnectionString);
+            SQLiteConnectionStringBuilder builder = new SQLiteConnectionStringBuilder();
+            builder.DataSource = filename;
+            SQLiteConnection db_connection = new SQLiteConnection(builder.ConnectionString);
             db_connection.Open();
             SQLiteCommand command = new SQLiteCommand(db_connection);
             try
@@ -529,9 +529,9 @@ namespace MediaDB
 
         public static bool saveGames(string filename)
         {
-            SQLiteConnectionStringBuilder conn = new SQLiteConnectionStringBuilder();
-            conn.DataSource = filename;
-            SQLiteConnection db_connection = new SQLiteConnection(conn.ConnectionString);
+            SQLiteConnectionStringBuilder builder = new SQLiteConnectionStringBuilder();
+            builder.DataSource = filename;
+            SQLiteConnection db_connection = new SQLiteConnection(builder.ConnectionString);
             try
             {
                 db_connection.Open();
