@@ -158,7 +158,7 @@ namespace MediaDB {
 			this.mCancelBtn.TabIndex = 13;
 			this.mCancelBtn.Text = "Cancel";
 			this.mCancelBtn.UseVisualStyleBackColor = true;
-			this.mCancelBtn.Click += new System.EventHandler(this.button1_Click);
+			this.mCancelBtn.Click += new System.EventHandler(this.mCancelBtn_Click);
 			// 
 			// BGGSyncDlg
 			// 

@@ -165,7 +165,7 @@ namespace MediaDB {
                 // configure event handling for our BackgroundWorker.
                 this.WorkerReportsProgress = true;
                 this.WorkerSupportsCancellation = true;
-                this.DoWork += new DoWorkEventHandler(UploadWorker_DoWork);
+                this.DoWork += new DoWorkEventHandler(worker_DoWork);
             }
 
             public void downloadRankings(string username) {
@@ -201,7 +201,7 @@ namespace MediaDB {
             /// The last line sets the bool result, and it is reached only when no branch returned
             /// early with a cancel or an error string.
             /// </summary>
-            private void UploadWorker_DoWork(object sender, DoWorkEventArgs e) {
+            private void worker_DoWork(object sender, DoWorkEventArgs e) {
                 BackgroundWorker worker = sender as BackgroundWorker;
                 WorkData work = e.Argument as WorkData;
 
@@ -426,7 +426,7 @@ namespace MediaDB {
         /// Wired to the Cancel button. While working it only requests cancellation, which the rank
         /// and download loops check once per game.
         /// </summary>
-        private void button1_Click(object sender, EventArgs e) {
+        private void mCancelBtn_Click(object sender, EventArgs e) {
             if (myWorking) {
                 myWorker.CancelAsync();
             }

@@ -106,7 +106,7 @@ namespace MediaDB {
             this.mIdealPlayersBox.Name = "mIdealPlayersBox";
             this.mIdealPlayersBox.Size = new System.Drawing.Size(71, 20);
             this.mIdealPlayersBox.TabIndex = 0;
-            this.mIdealPlayersBox.KeyUp += new System.Windows.Forms.KeyEventHandler(this.onKeyDown);
+            this.mIdealPlayersBox.KeyUp += new System.Windows.Forms.KeyEventHandler(this.onKeyUp);
             this.mIdealPlayersBox.Validating += new System.ComponentModel.CancelEventHandler(this.onValidate);
             // 
             // label3
@@ -146,7 +146,7 @@ namespace MediaDB {
             this.mAllowedPlayersBox.Name = "mAllowedPlayersBox";
             this.mAllowedPlayersBox.Size = new System.Drawing.Size(71, 20);
             this.mAllowedPlayersBox.TabIndex = 0;
-            this.mAllowedPlayersBox.KeyUp += new System.Windows.Forms.KeyEventHandler(this.onKeyDown);
+            this.mAllowedPlayersBox.KeyUp += new System.Windows.Forms.KeyEventHandler(this.onKeyUp);
             this.mAllowedPlayersBox.Validating += new System.ComponentModel.CancelEventHandler(this.onValidate);
             // 
             // label1
@@ -175,7 +175,7 @@ namespace MediaDB {
             this.mTitleBox.Name = "mTitleBox";
             this.mTitleBox.Size = new System.Drawing.Size(138, 20);
             this.mTitleBox.TabIndex = 0;
-            this.mTitleBox.KeyUp += new System.Windows.Forms.KeyEventHandler(this.onKeyDown);
+            this.mTitleBox.KeyUp += new System.Windows.Forms.KeyEventHandler(this.onKeyUp);
             // 
             // mPlaytimeCheck
             // 
@@ -206,7 +206,7 @@ namespace MediaDB {
             this.mLowerPlayTimeBox.Name = "mLowerPlayTimeBox";
             this.mLowerPlayTimeBox.Size = new System.Drawing.Size(71, 20);
             this.mLowerPlayTimeBox.TabIndex = 0;
-            this.mLowerPlayTimeBox.KeyUp += new System.Windows.Forms.KeyEventHandler(this.onKeyDown);
+            this.mLowerPlayTimeBox.KeyUp += new System.Windows.Forms.KeyEventHandler(this.onKeyUp);
             this.mLowerPlayTimeBox.Validating += new System.ComponentModel.CancelEventHandler(this.onValidate);
             // 
             // label2
@@ -224,7 +224,7 @@ namespace MediaDB {
             this.mUpperPlaytimeBox.Name = "mUpperPlaytimeBox";
             this.mUpperPlaytimeBox.Size = new System.Drawing.Size(66, 20);
             this.mUpperPlaytimeBox.TabIndex = 1;
-            this.mUpperPlaytimeBox.KeyUp += new System.Windows.Forms.KeyEventHandler(this.onKeyDown);
+            this.mUpperPlaytimeBox.KeyUp += new System.Windows.Forms.KeyEventHandler(this.onKeyUp);
             this.mUpperPlaytimeBox.Validating += new System.ComponentModel.CancelEventHandler(this.onValidate);
             // 
             // mAllowedPlayersCheck
@@ -346,7 +346,7 @@ namespace MediaDB {
             this.mCategoryCombo.Size = new System.Drawing.Size(174, 21);
             this.mCategoryCombo.TabIndex = 1;
             this.mCategoryCombo.Leave += new System.EventHandler(this.onComboLeaveFocus);
-            this.mCategoryCombo.KeyUp += new System.Windows.Forms.KeyEventHandler(this.onKeyDown);
+            this.mCategoryCombo.KeyUp += new System.Windows.Forms.KeyEventHandler(this.onKeyUp);
             // 
             // mMechanicCombo
             // 
@@ -401,7 +401,7 @@ namespace MediaDB {
             this.mMechanicCombo.Size = new System.Drawing.Size(174, 21);
             this.mMechanicCombo.TabIndex = 2;
             this.mMechanicCombo.Leave += new System.EventHandler(this.onComboLeaveFocus);
-            this.mMechanicCombo.KeyUp += new System.Windows.Forms.KeyEventHandler(this.onKeyDown);
+            this.mMechanicCombo.KeyUp += new System.Windows.Forms.KeyEventHandler(this.onKeyUp);
             // 
             // button1
             // 

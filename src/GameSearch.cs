@@ -43,7 +43,7 @@ namespace MediaDB {
         /// Wired to KeyUp, so Text already includes the key just pressed. Keeps each check in step
         /// with whether its input has text.
         /// </summary>
-        private void onKeyDown(object sender, KeyEventArgs e) {
+        private void onKeyUp(object sender, KeyEventArgs e) {
             if(sender == mTitleBox) {
                 mTitleCheck.Checked = (mTitleBox.Text.Length != 0);
             } else if(sender == mLowerPlayTimeBox || sender == mUpperPlaytimeBox) {

@@ -119,7 +119,7 @@ namespace MediaDB
 			// Mono lays out an empty ToolStripTextBox with no width, and doesn't pass on the mouse
 			// clicks of its text box: this keeps the designer's width of 100 and hands them on.
 			searchBox.TextBox.MinimumSize = new Size(100, 0);
-			searchBox.TextBox.MouseDown += new MouseEventHandler(onISBNBoxMouseDown);
+			searchBox.TextBox.MouseDown += new MouseEventHandler(onSearchBoxMouseDown);
 			// Mono keeps a connection busy until its response stream is closed, and the lookups
 			// leave that to the garbage collector: with the default of two connections a host,
 			// the third lookup would wait for ever.
@@ -570,7 +570,7 @@ namespace MediaDB
 		/// The first click after the box gains focus selects all of its text, so typing replaces
 		/// the previous query. Later clicks place the caret as usual.
 		/// </summary>
-		private void onISBNBoxMouseDown(object sender, MouseEventArgs e)
+		private void onSearchBoxMouseDown(object sender, MouseEventArgs e)
 			{
 			if (!searchBoxClicked)
 				{
@@ -579,7 +579,7 @@ namespace MediaDB
 				}
 			}
 
-		private void onISBNBoxEnter(object sender, EventArgs e)
+		private void onSearchBoxEnter(object sender, EventArgs e)
 			{
             searchBoxClicked = false;
 			}
@@ -2072,9 +2072,9 @@ namespace MediaDB
             // 
             this.searchBox.Name = "searchBox";
             this.searchBox.Size = new System.Drawing.Size(100, 25);
-            this.searchBox.Enter += new System.EventHandler(this.onISBNBoxEnter);
+            this.searchBox.Enter += new System.EventHandler(this.onSearchBoxEnter);
             this.searchBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.onSearchBoxKey);
-            this.searchBox.MouseDown += new System.Windows.Forms.MouseEventHandler(this.onISBNBoxMouseDown);
+            this.searchBox.MouseDown += new System.Windows.Forms.MouseEventHandler(this.onSearchBoxMouseDown);
             this.searchBox.TextChanged += new System.EventHandler(this.onSearchBoxChange);
             // 
             // mInternetSearchBtn
